@@ -88,7 +88,6 @@ namespace FrogSplash
                     e.GraphicsDeviceInformation.PresentationParameters.BackBufferFormat = dm.Format;
                     e.GraphicsDeviceInformation.PresentationParameters.BackBufferHeight = dm.Height;
                     e.GraphicsDeviceInformation.PresentationParameters.BackBufferWidth = dm.Width;
-                    e.GraphicsDeviceInformation.PresentationParameters.FullScreenRefreshRateInHz = dm.RefreshRate;
                     e.GraphicsDeviceInformation.PresentationParameters.IsFullScreen = true;
                 }
             } 
