@@ -1334,8 +1334,11 @@ namespace FrogSplash
                 if ((BoardData[nRow, nCol, 0] != 99 && mCurrentKeyState.IsKeyDown(Keys.Enter) && mPreviousKeyState.IsKeyUp(Keys.Enter)) ||
                     (BoardData[nRow, nCol, 0] != 99 && mPadState.Buttons.A == ButtonState.Pressed && mPreviousPadState.Buttons.A == ButtonState.Released))
                 {
-                    iNoPlace.Volume = SoundVolume;
-                    iNoPlace.Play();
+                    if (MainMenu.Sound)
+                    {
+                        iNoPlace.Volume = SoundVolume;
+                        iNoPlace.Play();
+                    }
                 }
                 #endregion
 

@@ -81,6 +81,17 @@ namespace FrogSplash.Tests
         }
 
         [Fact]
+        public void WithSoundOffARefusedPlacementMakesNoSound()
+        {
+            Play play = NewGame();
+            Put(play, 2, 2, 0, 0);
+            MainMenu.Sound = false;
+            Place(play, 2, 2, 0, 0);
+            MainMenu.Sound = true;
+            Assert.Equal(Microsoft.Xna.Framework.Audio.SoundState.Stopped, Play.iNoPlace.State);
+        }
+
+        [Fact]
         public void TheStoneNeedsANeighbourOnceTheBoardHasTiles()
         {
             Play play = NewGame();
