@@ -69,8 +69,6 @@ namespace FrogSplash.Tests
 
             Assert.Equal(1, Game1.nTrophy[trophy]);
             Assert.Equal(1, Play.TrophyPop);
-            Play.CurrentLevel = 1;
-            Play.CurrentScore = 0;
         }
 
         [Fact]
