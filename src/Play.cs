@@ -1147,19 +1147,25 @@ namespace FrogSplash
         /// Replays the same growth as CheckFullBoard for levels 1..Level-1, so a game continued at
         /// a later level starts with the right number of colours and shapes. For example, Level 7
         /// runs i = 1..6. That gives colours +2 (at i = 3 and 6) and shapes +4, so a game starting
-        /// with 2 and 2 ends with 4 colours and 6 shapes.
+        /// with 2 and 2 ends with 4 colours and 6 shapes. From level 25 on, it is the full set of
+        /// 9 colours and 21 shapes, as after level 24 is cleared.
         /// </summary>
         public void InitLevel(int Level)
         {
             for (int i = 1; i < Level; i++)
             {
-                if (i % 3 == 0)
+                if (i % 3 == 0 && i < 24)
                 {
                     nMaxColor++;
                 }
-                else
+                else if (i < 24)
                 {
                     nMaxShapes++;
+                }
+                else if (i == 24)
+                {
+                    nMaxColor = 9;
+                    nMaxShapes = 21;
                 }
             }
         }
@@ -1325,16 +1331,16 @@ namespace FrogSplash
         /// </summary>
         public void PlaceTile(KeyboardState mCurrentKeyState, GamePadState mPadState)
         {
-            if (Game1.ControlTrigger == 0 && QuitMenuOn == 0 && VolumeMenuOn == 0 && SkipGo == 0 && StatScreenOn == 0 && TrophyPop == 0)
+            if (Game1.ControlTrigger == 0 && QuitMenuOn == 0 && VolumeMenuOn == 0 && VolumeMenuOff == 0 && SkipGo == 0 && StatScreenOn == 0 && TrophyPop == 0)
             {          
 
                 #region error sound
                 //IT IS AN ERROR UNLESS
-                //the space is empty
+                //the space is empty or the tile is a bomb
                 if ((BoardData[nRow, nCol, 0] != 99 && mCurrentKeyState.IsKeyDown(Keys.Enter) && mPreviousKeyState.IsKeyUp(Keys.Enter)) ||
                     (BoardData[nRow, nCol, 0] != 99 && mPadState.Buttons.A == ButtonState.Pressed && mPreviousPadState.Buttons.A == ButtonState.Released))
                 {
-                    if (MainMenu.Sound)
+                    if (MainMenu.Sound && !(ShapeColor[0] == 21 && ShapeColor[1] == 0))
                     {
                         iNoPlace.Volume = SoundVolume;
                         iNoPlace.Play();
@@ -3168,7 +3174,7 @@ namespace FrogSplash
                 Config.WriteValues("Default Profile", Game1.nHighScore, Game1.nAllTimeScore, Game1.nTotals, Game1.nBombs, Game1.nGames, Game1.nContinue, Game1.nTrophy);
             }
             //clear 250 lines
-            if (ClearedTotalGame == 250 && Game1.nTrophy[34] == 0)
+            if (ClearedTotalGame >= 250 && Game1.nTrophy[34] == 0)
             {
                 Game1.nTrophy[34] = 1;
                 TrophyPop = 1;

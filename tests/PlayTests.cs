@@ -118,6 +118,17 @@ namespace FrogSplash.Tests
             Assert.Equal(Empty, Board(play)[5, 5, 1]);
             Assert.Equal(bombs + 1, Game1.nBombs);
             Assert.Equal(1, Get<int>(play, "GenerateTile"));
+
+            // The pad's A that throws a bomb in the pond does not also set it off on the board.
+            Put(play, 5, 5, 1, 1);
+            Hand(play)[0] = Stone;
+            Hand(play)[1] = 0;
+            play.Discard(Key(), Pad(Buttons.B));
+            play.Discard(Key(), Pad(Buttons.A));
+            play.PlaceTile(Key(), Pad(Buttons.A));
+            Assert.Equal(1, Get<int>(play, "DiscardCounter"));
+            Assert.Equal(1, Board(play)[5, 5, 0]);
+            Assert.Equal(bombs + 1, Game1.nBombs);
         }
 
         [Theory]
@@ -268,6 +279,10 @@ namespace FrogSplash.Tests
             Play play = NewGame(7);
             Assert.Equal(4, Get<int>(play, "nMaxColor"));
             Assert.Equal(6, Get<int>(play, "nMaxShapes"));
+
+            play = NewGame(25);
+            Assert.Equal(9, Get<int>(play, "nMaxColor"));
+            Assert.Equal(21, Get<int>(play, "nMaxShapes"));
         }
 
         [Fact]
