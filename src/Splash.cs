@@ -100,6 +100,7 @@ namespace FrogSplash
 
                 if (GoOn == 0)
                 {
+                    mPreviousKeyState = Keyboard.GetState();
                     // The frog sound plays once while the splash waits, not on every frame.
                     if (played == false)
                     {
