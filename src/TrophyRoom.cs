@@ -107,6 +107,7 @@ namespace FrogSplash
 
             // The requirement line is placed 200 pixels below the trophy name.
             spriteBatch.DrawString(Play.m_objPlayScreen, str_TrophyLine1[SelectNumber - 1], new Vector2(nNameX, nNameY + 200), Color.Yellow);
+            spriteBatch.DrawString(Play.m_objPlayScreen, str_TrophyLine2[SelectNumber - 1], new Vector2(nNameX, nNameY + 240), Color.Yellow);
 
 
         }
