@@ -27,8 +27,6 @@ static class Config
     static bool HaveContainer = false;
     public static StorageDevice device = null;
 
-    static AsyncCallback a;
-    static WaitCallback b;
     static StorageContainer container1;
     public static string savegame = "BoomKikkerSaveGame";
 

@@ -63,7 +63,7 @@ namespace FrogSplash
 
             contentManager = new ContentManager(Services);
 
-            Components.Add(new Microsoft.Xna.Framework.GamerServices.GamerServicesComponent(this));
+            Components.Add(new GamerServicesComponent(this));
 
             // Hooked before the device is created so the back buffer can be forced to a full
             // screen 1280x720 mode.
@@ -103,13 +103,13 @@ namespace FrogSplash
         {
             IsMouseVisible = false;
            
-            Microsoft.Xna.Framework.Graphics.Viewport mViewport = new Microsoft.Xna.Framework.Graphics.Viewport();
-            mViewport.X = (int)0;
-            mViewport.Y = (int)0;
+            Viewport mViewport = new Viewport();
+            mViewport.X = 0;
+            mViewport.Y = 0;
             // The controls overlay is laid out for a fixed 1280x720 area, matching the back buffer
             // requested above.
-            mViewport.Width = (int)1280;
-            mViewport.Height = (int)720;
+            mViewport.Width = 1280;
+            mViewport.Height = 720;
             mHowToPlay = new HowToPlay(Content, mViewport, graphics.GraphicsDevice);
 
             mHowToPlay.LeftTriggerText = "Trophy Room";

@@ -34,15 +34,15 @@ namespace FrogSplash
         public static bool Music = true;
         public static bool Sound = true;
 
-        private string[] m_MenuList = new string[] { string.Format("Play Game"), 
-                                                     string.Format("Select Level"),
-                                                     string.Format(""),
-                                                     string.Format("Max Discards"),
-                                                     string.Format(""),
-                                                     string.Format("Sound"),
-                                                     string.Format("Music"),
-                                                    string.Format("Trophy Room"),
-                                                    string.Format("Quit")};
+        private string[] m_MenuList = new string[] { "Play Game", 
+                                                     "Select Level",
+                                                     "",
+                                                     "Max Discards",
+                                                     "",
+                                                     "Sound",
+                                                     "Music",
+                                                    "Trophy Room",
+                                                    "Quit"};
 
         private static string m_On = "ON";
         private static string m_slash = " / ";
@@ -534,7 +534,7 @@ namespace FrogSplash
         {
             Play.iFuse.Stop();
             
-                foreach (SignedInGamer gamer in Microsoft.Xna.Framework.GamerServices.Gamer.SignedInGamers)
+                foreach (SignedInGamer gamer in Gamer.SignedInGamers)
                 {
                     gamer.Presence.PresenceMode = GamerPresenceMode.AtMenu;
                 }
@@ -555,9 +555,8 @@ namespace FrogSplash
                         Config.Message();
                         messageshown = 1;
                     }
-                    catch (Exception e)
+                    catch
                     {
-                        e.Message.ToString();
                     }
                 }
             }
@@ -588,7 +587,7 @@ namespace FrogSplash
 
             int nReturn = ScrollMenu(mCurrentKeyState, mPadState);
 
-            if (Microsoft.Xna.Framework.GamerServices.Guide.IsTrialMode)
+            if (Guide.IsTrialMode)
             {
                 Purchase(mPadState);
             }
@@ -738,7 +737,7 @@ namespace FrogSplash
             spriteBatch.Draw(m_objLogoText, new Rectangle(130, 80, m_objLogoText.Width, m_objLogoText.Height), Color.White);
             DrawMainMenu(spriteBatch);
 
-            if (Microsoft.Xna.Framework.GamerServices.Guide.IsTrialMode)
+            if (Guide.IsTrialMode)
             {
                 // The trial banner's X prompt matches the X button that Purchase handles.
                 spriteBatch.Draw(Line.mSquare, new Rectangle(125, 520, 525, 90), Color.Green);

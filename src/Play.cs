@@ -874,7 +874,7 @@ namespace FrogSplash
         /// tile.  It also adds to the DiscardCounter and calculates how many discards were made.
         /// 
        /// </summary>
-        /// <param name="iKeyboardState"></param>
+        /// <param name="mCurrentKeyState"></param>
         public void Discard(KeyboardState mCurrentKeyState, GamePadState mPadState)
         {
             // B has three jobs across this class: it moves the cursor to the pond and back, it
@@ -1043,7 +1043,7 @@ namespace FrogSplash
                 {
                     // The rectangle uses the game over texture's size to place the level complete
                     // image. The two images are assumed to share a size.
-                    spriteBatch.Draw(m_objLevelComplete, new Rectangle(640 - (m_objGameOver.Width / 2), 25, m_objGameOver.Width, m_objGameOver.Height), Color.White); ; //congrats title
+                    spriteBatch.Draw(m_objLevelComplete, new Rectangle(640 - (m_objGameOver.Width / 2), 25, m_objGameOver.Width, m_objGameOver.Height), Color.White); //congrats title
                 }
             }
             else
@@ -1094,7 +1094,7 @@ namespace FrogSplash
             // starts a new game through IsGameOver, not just a return to the board.
             if (StatScreenOn == 1 && GameOver == true)
             {
-                spriteBatch.Draw(m_objGameOver, new Rectangle(640 - (m_objGameOver.Width / 2), 25, m_objGameOver.Width, m_objGameOver.Height), Color.White); ; //game over title
+                spriteBatch.Draw(m_objGameOver, new Rectangle(640 - (m_objGameOver.Width / 2), 25, m_objGameOver.Width, m_objGameOver.Height), Color.White); //game over title
                 spriteBatch.Draw(m_objButtonB, new Rectangle((int)StatTextX, (int)StatTextY + (int)StatTextYInterval * 11 - 5, m_objButtonA.Width / 3 * 2, m_objButtonA.Height / 3 * 2), Color.White);
             }
             else
@@ -1106,7 +1106,7 @@ namespace FrogSplash
         /// <summary>
         /// Press B for StatScreen when not displayed.  Resets to game when B is pressed, clears track for each level.
         /// </summary>
-        /// <param name="iKeyboardState"></param>
+        /// <param name="mCurrentKeyState"></param>
         public void StatScreen2(KeyboardState mCurrentKeyState, GamePadState mPadState)
         {
             if ((mCurrentKeyState.IsKeyDown(Keys.T) && mPreviousKeyState.IsKeyUp(Keys.T) && StatScreenOn == 0) ||
@@ -2631,8 +2631,8 @@ namespace FrogSplash
         /// <summary>
         /// Logic for the QUIT SCREEN
         /// </summary>
-        /// <param name="iKeyboardState"></param>
-        /// <param name="iKeyboardState"></param>
+        /// <param name="mCurrentKeyState"></param>
+        /// <param name="mPadState"></param>
         /// <returns></returns>
         public int CheckForQuit(KeyboardState mCurrentKeyState, GamePadState mPadState)
         {
@@ -3199,7 +3199,7 @@ namespace FrogSplash
         /// <summary>
         /// Restarts the game when it is over and B is pressed on the stat screen.
         /// </summary>
-        /// <param name="iKeyboardState"></param>
+        /// <param name="mCurrentKeyState"></param>
         /// <returns></returns>
         public int IsGameOver(KeyboardState mCurrentKeyState, GamePadState mPadState)
         {
@@ -3375,8 +3375,7 @@ namespace FrogSplash
                 Discard(iKeyboardState, mPadState);
             }
 
-            int g = CheckForQuit(iKeyboardState, mPadState);
-            if (g == -1)
+            if (CheckForQuit(iKeyboardState, mPadState) == -1)
             {
                 return -1;
             }
@@ -3420,15 +3419,15 @@ namespace FrogSplash
 
             // Runs after the previous input states are updated, using current states only, so a
             // held B on the game over screen counts.
-            int i = IsGameOver(iKeyboardState, mPadState);
+            int nReturn = IsGameOver(iKeyboardState, mPadState);
 
             ReadFile.ReadSaveGame();
 
             //song sequence stuff used to make transition for song effective on Page change
             SongChoice2 = SongChoice;
 
-            //Returns 0 if Quit was not pressed  Returns 2 if exit was pressed
-            return i;
+            //Returns -1 if the game is over and B was pressed, else 0
+            return nReturn;
         }
 
         /// <summary>

@@ -79,10 +79,8 @@ namespace FrogSplash
                                 {
                                     Config.GetFileLocation();
                                 }
-                                catch (Exception ex)
+                                catch
                                 {
-                                  string ss = ex.Message.ToString();
-        
                                 }
                                 // Set even when the lookup throws, so a failed lookup is not tried
                                 // again.

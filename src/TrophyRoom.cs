@@ -34,8 +34,8 @@ namespace FrogSplash
 
         // Declare our texture
         //
-        private Microsoft.Xna.Framework.Audio.SoundEffect m_objMoveClick;
-        private Microsoft.Xna.Framework.Audio.SoundEffectInstance iMove;
+        private SoundEffect m_objMoveClick;
+        private SoundEffectInstance iMove;
         private Texture2D m_objClearTile;
         private Texture2D m_objPlayBackGround;
         /// <summary>
