@@ -68,7 +68,7 @@ static class Config
 
                         try
                         {
-                            StorageContainer container = device.OpenContainer("BoomKikkerSaveGame");
+                            StorageContainer container = device.OpenContainer(savegame);
 
                             filename = Path.Combine(container.Path, "savegame.sav");
 
@@ -105,7 +105,7 @@ static class Config
 
         try
         {
-            StorageContainer container = device.OpenContainer("BoomKikkerSaveGame");
+            StorageContainer container = device.OpenContainer(savegame);
 
             filename = Path.Combine(container.Path, "savegame.sav");
 
@@ -152,7 +152,7 @@ static class Config
 
         try
         {
-            StorageContainer container = device.OpenContainer("BoomKikkerSaveGame");
+            StorageContainer container = device.OpenContainer(savegame);
 
             // Uses filename from an earlier call; if that was never set the existence check fails
             // and the outer catch leaves all values untouched.
@@ -190,7 +190,7 @@ static class Config
 
             // Kept in a static so the finally block can dispose it even when reading throws
             // partway.
-            container1 = device.OpenContainer("BoomKikkerSaveGame");
+            container1 = device.OpenContainer(savegame);
 
             filename = Path.Combine(container1.Path, "savegame.sav");
             reader = File.OpenText(filename);

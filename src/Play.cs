@@ -1133,8 +1133,8 @@ namespace FrogSplash
                     TotalPlacedRound = 0;
                     TwoForTrophy = ClearedTotalRound;
                     ClearedTotalRound = 0;
-                    CursorX = 135;
-                    CursorY = 75;
+                    CursorX = TileStartX;
+                    CursorY = TileStartY;
                     nRow = 0;
                     nCol = 0;
                 }
@@ -2012,9 +2012,7 @@ namespace FrogSplash
 
                     if (CursorX > TileStartX)
                     {
-                        // nHeight is used for a horizontal step. This only works because tiles are
-                        // square (72 by 72).
-                        CursorX -= nHeight;
+                        CursorX -= nWidth;
                         nRow--;
                         if (MainMenu.Sound)
                         {
@@ -2076,7 +2074,7 @@ namespace FrogSplash
                     leftcounter++;
                     if (leftcounter > 8 && CursorX > TileStartX)
                     {
-                        CursorX -= nHeight;
+                        CursorX -= nWidth;
                         nRow--;
                         if (MainMenu.Sound)
                         {
@@ -2755,8 +2753,8 @@ namespace FrogSplash
                     GenerateTile = 1;
                     NextTileOn = 0;
                     NewGame = 1;
-                    CursorX = 135;
-                    CursorY = 75;
+                    CursorX = TileStartX;
+                    CursorY = TileStartY;
                     nRow = 0;
                     nCol = 0;
                     DidNotDiscard = 0;
@@ -3244,8 +3242,8 @@ namespace FrogSplash
 
                 VolumeMenuOn = 0;
 
-                CursorX = 135;
-                CursorY = 75;
+                CursorX = TileStartX;
+                CursorY = TileStartY;
                 nRow = 0;
                 nCol = 0;
 
@@ -3442,8 +3440,8 @@ namespace FrogSplash
             spriteBatch.Draw(m_objPlayBackGround, new Rectangle(0, 0, w, h), Color.White);
 
             #region board
-            // Rebuilds the screen rectangle of every cell row by row. The x value resets to the
-            // fixed 135 at each new row, so DrawX has to stay 135 to match.
+            // Rebuilds the screen rectangle of every cell row by row. The x value resets to DrawX
+            // at each new row.
             nBoardStartY = DrawY;
             nBoardStartX = DrawX;
 
@@ -3451,12 +3449,12 @@ namespace FrogSplash
             {
                 if (i % BoardWidth == 0 && i != 0)
                 {
-                    nBoardStartX = 135;
+                    nBoardStartX = DrawX;
                     nBoardStartY += nHeight;
                 }
                 else if (i != 0)
                 {
-                    nBoardStartX += nHeight;
+                    nBoardStartX += nWidth;
 
                 }
                 spriteBatch.Draw(m_objBackTile, new Rectangle(nBoardStartX, nBoardStartY, nWidth, nHeight), Color.White);

@@ -142,8 +142,7 @@ namespace FrogSplash
                     // at most.
                     if (CursorX > TileStartX)
                     {
-                        // The step uses nHeight, which equals nWidth at 90.
-                        CursorX -= nHeight;
+                        CursorX -= nWidth;
                         nRow--;
                         if (MainMenu.Sound == true) { iMove.Volume = Play.SoundVolume; iMove.Play(); }
                     }
@@ -197,7 +196,7 @@ namespace FrogSplash
                 {
                     if (CursorX > TileStartX)
                     {
-                        CursorX -= nHeight;
+                        CursorX -= nWidth;
                         nRow--;
                         if (MainMenu.Sound == true) { iMove.Volume = Play.SoundVolume; iMove.Play(); }
                         leftcounter = 0;
@@ -341,14 +340,13 @@ namespace FrogSplash
                 // Every sixth tile starts a new row, and tile 0 keeps the origin.
                 if ((i % BoardWidth == 0) && (i != 0))
                 {
-                    // 135 is the same value as DrawX.
-                    nBoardStartX = 135; // Set X Back To Beginning Of Row
+                    nBoardStartX = DrawX; // Set X Back To Beginning Of Row
                     nBoardStartY += nHeight; // Increment Y For Each New Row
                 }
                 else
                     if (i != 0)
                     {
-                        nBoardStartX += nHeight; // Next Tile Is One Tile Width Over
+                        nBoardStartX += nWidth; // Next Tile Is One Tile Width Over
                     }
 
                 spriteBatch.Draw(m_objBackTile, new Rectangle(nBoardStartX, nBoardStartY, nWidth, nHeight), Color.White);
