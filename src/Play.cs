@@ -141,11 +141,11 @@ namespace FrogSplash
         /// </summary>
         int[, ,] BoardData;                          //whether or not board tiles are taken, color of tile, connected to others
         /// <summary>
-        /// nRow is the board x index and moves with CursorX. nCol is the board y index and moves
+        /// nCol is the board x index and moves with CursorX. nRow is the board y index and moves
         /// with CursorY. Both must stay in 0..7 because they index BoardData directly.
         /// </summary>
-        int nRow;                                    //row equals x locaiton
-        int nCol;                                    //column equals y location
+        int nCol;                                    //column equals x location
+        int nRow;                                    //row equals y location
         int PondX, PondY, PondH, PondW;              //discard pond dim
         int PondXOffset, PondYOffset;                //center of discard pond
         int NextTileWindwsStartX;                    //upper left x for NextTile pane
@@ -247,7 +247,7 @@ namespace FrogSplash
         /// <summary>
         /// Board origin, cursor start, pond and panel positions are fixed pixel values for a
         /// 1280x720 screen. CursorX/CursorY must start at the board origin (135, 75) to line up
-        /// with nRow = nCol = 0.
+        /// with nCol = nRow = 0.
         /// </summary>
         public Play()
         {
@@ -339,7 +339,7 @@ namespace FrogSplash
 
         #region Score
         /// <summary>
-        /// Scores the tile just placed at (nRow, nCol). The reward is higher the more of the tile's
+        /// Scores the tile just placed at (nCol, nRow). The reward is higher the more of the tile's
         /// neighbours are filled. Points counts the empty neighbours, meaning cells whose layer 0
         /// is 99. The cell's position (middle, corner or edge) decides how many neighbours exist
         /// and so which range of Points applies.
@@ -351,23 +351,23 @@ namespace FrogSplash
             int Points = 0;
             #region if inside middle of board
             //if not on any edge
-            if (nRow > 0 && nRow < (BoardWidth - 1) && nCol > 0 && nCol < (BoardHeight - 1))
+            if (nCol > 0 && nCol < (BoardWidth - 1) && nRow > 0 && nRow < (BoardHeight - 1))
             {
                 //if all four directions open you get 100 points
-                if (BoardData[nRow + 1, nCol, 0] == 99)
+                if (BoardData[nCol + 1, nRow, 0] == 99)
                 {
                     Points++;
                 }
                 //if some tiles are in place you get less points
-                if (BoardData[nRow - 1, nCol, 0] == 99)
+                if (BoardData[nCol - 1, nRow, 0] == 99)
                 {
                     Points++;
                 }
-                if (BoardData[nRow, nCol + 1, 0] == 99)
+                if (BoardData[nCol, nRow + 1, 0] == 99)
                 {
                     Points++;
                 }
-                if (BoardData[nRow, nCol - 1, 0] == 99)
+                if (BoardData[nCol, nRow - 1, 0] == 99)
                 { 
                     Points++;
                 }
@@ -376,47 +376,47 @@ namespace FrogSplash
             #endregion
 
             #region if on corner
-            else if (nRow == 0 && nCol == 0)                    //if upper left corner
+            else if (nCol == 0 && nRow == 0)                    //if upper left corner
             {
-                if (BoardData[nRow + 1, nCol, 0] == 99)
+                if (BoardData[nCol + 1, nRow, 0] == 99)
                 {
                     Points++;
                 }
-                if (BoardData[nRow, nCol + 1, 0] == 99)
+                if (BoardData[nCol, nRow + 1, 0] == 99)
                 {
                     Points++;
                 }
 
             }
-            else if (nRow == 0 && nCol == BoardHeight - 1)      //if lower left corner
+            else if (nCol == 0 && nRow == BoardHeight - 1)      //if lower left corner
             {
-                if (BoardData[nRow + 1, nCol, 0] == 99)
+                if (BoardData[nCol + 1, nRow, 0] == 99)
                 {
                     Points++;
                 }
-                if (BoardData[nRow, nCol - 1, 0] == 99)
+                if (BoardData[nCol, nRow - 1, 0] == 99)
                 {
                     Points++;
                 }
             }
-            else if (nRow == BoardWidth - 1 && nCol == 0)      //if upper right corner
+            else if (nCol == BoardWidth - 1 && nRow == 0)      //if upper right corner
             {
-                if (BoardData[nRow - 1, nCol, 0] == 99)
+                if (BoardData[nCol - 1, nRow, 0] == 99)
                 {
                     Points++;
                 }
-                if (BoardData[nRow, nCol + 1, 0] == 99)
+                if (BoardData[nCol, nRow + 1, 0] == 99)
                 {
                     Points++;
                 }
             }
-            else if (nRow == BoardWidth - 1 && nCol == BoardHeight - 1)      //if lower right corner
+            else if (nCol == BoardWidth - 1 && nRow == BoardHeight - 1)      //if lower right corner
             {
-                if (BoardData[nRow - 1, nCol, 0] == 99)
+                if (BoardData[nCol - 1, nRow, 0] == 99)
                 {
                     Points++;
                 }
-                if (BoardData[nRow, nCol - 1, 0] == 99)
+                if (BoardData[nCol, nRow - 1, 0] == 99)
                 {
                     Points++;
                 }
@@ -424,62 +424,62 @@ namespace FrogSplash
             #endregion
 
             #region if on edge
-            else if (nRow == 0)                                              //if left side row
+            else if (nCol == 0)                                              //if left side column
             {
-                if (BoardData[nRow + 1, nCol, 0] == 99)
+                if (BoardData[nCol + 1, nRow, 0] == 99)
                 {
                     Points++;
                 }
-                if (BoardData[nRow, nCol + 1, 0] == 99)
+                if (BoardData[nCol, nRow + 1, 0] == 99)
                 {
                     Points++;
                 }
-                if (BoardData[nRow, nCol - 1, 0] == 99)
+                if (BoardData[nCol, nRow - 1, 0] == 99)
                 {
                     Points++;
                 }
             }
-            else if (nRow == BoardWidth - 1)                               //if right side row
+            else if (nCol == BoardWidth - 1)                               //if right side column
             {
-                if (BoardData[nRow - 1, nCol, 0] == 99)
+                if (BoardData[nCol - 1, nRow, 0] == 99)
                 {
                     Points++;
                 }
-                if (BoardData[nRow, nCol + 1, 0] == 99)
+                if (BoardData[nCol, nRow + 1, 0] == 99)
                 {
                     Points++;
                 }
-                if (BoardData[nRow, nCol - 1, 0] == 99) 
+                if (BoardData[nCol, nRow - 1, 0] == 99) 
                 {
                     Points++;
                 }
             }
-            else if (nCol == 0)                                           //if top row
+            else if (nRow == 0)                                           //if top row
             {
-                if (BoardData[nRow + 1, nCol, 0] == 99)
+                if (BoardData[nCol + 1, nRow, 0] == 99)
                 {
                     Points++;
                 }
-                if (BoardData[nRow - 1, nCol, 0] == 99)
+                if (BoardData[nCol - 1, nRow, 0] == 99)
                 {
                     Points++;
                 }
-                if (BoardData[nRow, nCol + 1, 0] == 99) 
+                if (BoardData[nCol, nRow + 1, 0] == 99) 
                 {
                     Points++;
                 }
             }
-            else if (nCol == BoardHeight - 1)                                  //if bottom row
+            else if (nRow == BoardHeight - 1)                                  //if bottom row
             {
-                if (BoardData[nRow + 1, nCol, 0] == 99)
+                if (BoardData[nCol + 1, nRow, 0] == 99)
                 {
                     Points++;
                 }
-                if (BoardData[nRow - 1, nCol, 0] == 99) 
+                if (BoardData[nCol - 1, nRow, 0] == 99) 
                 {
                     Points++;
                 }
-                if (BoardData[nRow, nCol - 1, 0] == 99) 
+                if (BoardData[nCol, nRow - 1, 0] == 99) 
                 {
                     Points++;
                 }
@@ -490,7 +490,7 @@ namespace FrogSplash
             // Middle cell: 0 open neighbours scores 100, 1 scores 75, 2 scores 50, and 3 or 4
             // score 25. For example, a tile with one open side adds 75 to CurrentScore and to the
             // all-time score.
-            if (nRow > 0 && nRow < (BoardWidth - 1) && nCol > 0 && nCol < (BoardHeight - 1))            //if inside board
+            if (nCol > 0 && nCol < (BoardWidth - 1) && nRow > 0 && nRow < (BoardHeight - 1))            //if inside board
             {
                 // DisplayScore is overwritten here rather than added to. So it shows only this
                 // tile's award, and a later line clear adds on top of it in the same frame.
@@ -521,7 +521,7 @@ namespace FrogSplash
             }
 
             // Corner cell: 0 open neighbours scores 50, and 1 or 2 score 25.
-            if (nRow == 0 && nCol == 0 || nRow == 0 && nCol == BoardHeight - 1 || nRow == BoardWidth - 1 && nCol == 0 || nRow == BoardWidth - 1 && nCol == BoardHeight - 1)                   //if corner
+            if (nCol == 0 && nRow == 0 || nCol == 0 && nRow == BoardHeight - 1 || nCol == BoardWidth - 1 && nRow == 0 || nCol == BoardWidth - 1 && nRow == BoardHeight - 1)                   //if corner
             {
                 if (Points == 0)
                 {
@@ -543,7 +543,7 @@ namespace FrogSplash
                 }
             }
 
-            else if (nRow == 0 || nRow == BoardWidth - 1 || nCol == 0 || nCol == BoardHeight - 1)     //if edge
+            else if (nCol == 0 || nCol == BoardWidth - 1 || nRow == 0 || nRow == BoardHeight - 1)     //if edge
             {
                 if (Points == 0)
                 {
@@ -1135,8 +1135,8 @@ namespace FrogSplash
                     ClearedTotalRound = 0;
                     CursorX = TileStartX;
                     CursorY = TileStartY;
-                    nRow = 0;
                     nCol = 0;
+                    nRow = 0;
                 }
             }
         }
@@ -1286,16 +1286,16 @@ namespace FrogSplash
         {
             if (VolumeMenuOff == 0 && TrophyPop == 0 && StatScreenOn == 0 && Game1.ControlTrigger == 0)
             {
-                BoardData[nRow, nCol, 0] = ShapeColor[0];
-                BoardData[nRow, nCol, 1] = ShapeColor[1];
-                BoardData[nRow, nCol, 2] = 1;
+                BoardData[nCol, nRow, 0] = ShapeColor[0];
+                BoardData[nCol, nRow, 1] = ShapeColor[1];
+                BoardData[nCol, nRow, 2] = 1;
                 FigureScore();
                 ScoreOn = 1;
                 GenerateTile = 1;
                 // The floating score starts near the centre of the placed cell. For example, cell
                 // (2,1) is at 135 + 144 + 36 - 5 = 310 and 75 + 72 + 36 - 5 = 178.
-                FloatX = DrawX + (nRow * nWidth) + (nWidth * .5f) - 5;
-                FloatY = DrawY + (nCol * nHeight) + (nHeight * .5f) - 5;
+                FloatX = DrawX + (nCol * nWidth) + (nWidth * .5f) - 5;
+                FloatY = DrawY + (nRow * nHeight) + (nHeight * .5f) - 5;
                 if (MainMenu.Sound)
                 {
                     iClick.Volume = SoundVolume;
@@ -1337,8 +1337,8 @@ namespace FrogSplash
                 #region error sound
                 //IT IS AN ERROR UNLESS
                 //the space is empty or the tile is a bomb
-                if ((BoardData[nRow, nCol, 0] != 99 && mCurrentKeyState.IsKeyDown(Keys.Enter) && mPreviousKeyState.IsKeyUp(Keys.Enter)) ||
-                    (BoardData[nRow, nCol, 0] != 99 && mPadState.Buttons.A == ButtonState.Pressed && mPreviousPadState.Buttons.A == ButtonState.Released))
+                if ((BoardData[nCol, nRow, 0] != 99 && mCurrentKeyState.IsKeyDown(Keys.Enter) && mPreviousKeyState.IsKeyUp(Keys.Enter)) ||
+                    (BoardData[nCol, nRow, 0] != 99 && mPadState.Buttons.A == ButtonState.Pressed && mPreviousPadState.Buttons.A == ButtonState.Released))
                 {
                     if (MainMenu.Sound && !(ShapeColor[0] == 21 && ShapeColor[1] == 0))
                     {
@@ -1353,12 +1353,12 @@ namespace FrogSplash
                 //if a bomb, and enter is pressed, 
                 if (ShapeColor[0] == 21 && ShapeColor[1] == 0)
                 {
-                    if ((mCurrentKeyState.IsKeyDown(Keys.Enter) && mPreviousKeyState.IsKeyUp(Keys.Enter) && BoardData[nRow, nCol, 0] != 99) ||
-                        (mPadState.Buttons.A == ButtonState.Pressed && mPreviousPadState.Buttons.A == ButtonState.Released && BoardData[nRow, nCol, 0] != 99))
+                    if ((mCurrentKeyState.IsKeyDown(Keys.Enter) && mPreviousKeyState.IsKeyUp(Keys.Enter) && BoardData[nCol, nRow, 0] != 99) ||
+                        (mPadState.Buttons.A == ButtonState.Pressed && mPreviousPadState.Buttons.A == ButtonState.Released && BoardData[nCol, nRow, 0] != 99))
                     {
 
-                        BoardData[nRow, nCol, 0] = 99;
-                        BoardData[nRow, nCol, 1] = 99;
+                        BoardData[nCol, nRow, 0] = 99;
+                        BoardData[nCol, nRow, 1] = 99;
                         GenerateTile = 1;
                         Game1.nBombs++;
 
@@ -1379,12 +1379,12 @@ namespace FrogSplash
                     }
                 }
                 #endregion
-                else if ((mCurrentKeyState.IsKeyDown(Keys.Enter) && mPreviousKeyState.IsKeyUp(Keys.Enter) && BoardData[nRow, nCol, 0] == 99) ||
-                    (mPadState.Buttons.A == ButtonState.Pressed && mPreviousPadState.Buttons.A == ButtonState.Released && BoardData[nRow, nCol, 0] == 99))
+                else if ((mCurrentKeyState.IsKeyDown(Keys.Enter) && mPreviousKeyState.IsKeyUp(Keys.Enter) && BoardData[nCol, nRow, 0] == 99) ||
+                    (mPadState.Buttons.A == ButtonState.Pressed && mPreviousPadState.Buttons.A == ButtonState.Released && BoardData[nCol, nRow, 0] == 99))
                 {
                     #region oddball tile
                     //only place oddball tile if board is empty
-                    if (ShapeColor[0] == 21 && ShapeColor[1] == 1 && BoardData[nRow, nCol, 0] == 99) //nRow greater than 0 to check for right side for a key
+                    if (ShapeColor[0] == 21 && ShapeColor[1] == 1 && BoardData[nCol, nRow, 0] == 99) //nCol greater than 0 to check for right side for a key
                     {
                         IsBoardEmpty();
                         if (EmptyBoard == (BoardHeight * BoardWidth) * 99)
@@ -1394,10 +1394,10 @@ namespace FrogSplash
                             // still sees the board as empty.
                             EmptyBoard = 0; //this reset is needed because too many checks on double the oddball tile is needed....its a hack
                         }
-                        else if ((nRow > 0 && nRow < (BoardWidth - 1) && nCol > 0 && nCol < (BoardHeight - 1)))   //if inside middle of board
+                        else if ((nCol > 0 && nCol < (BoardWidth - 1) && nRow > 0 && nRow < (BoardHeight - 1)))   //if inside middle of board
                         {
-                            if (BoardData[nRow + 1, nCol, 0] != 99 || BoardData[nRow - 1, nCol, 0] != 99
-                                || BoardData[nRow, nCol + 1, 0] != 99 || BoardData[nRow, nCol - 1, 0] != 99)
+                            if (BoardData[nCol + 1, nRow, 0] != 99 || BoardData[nCol - 1, nRow, 0] != 99
+                                || BoardData[nCol, nRow + 1, 0] != 99 || BoardData[nCol, nRow - 1, 0] != 99)
                             {
                                 PlaceTileHelper();
                             }
@@ -1410,9 +1410,9 @@ namespace FrogSplash
                                 }
                             }
                         }
-                        else if (nRow == 0 && nCol == 0)                    //if upper left corner
+                        else if (nCol == 0 && nRow == 0)                    //if upper left corner
                         {
-                            if (BoardData[nRow + 1, nCol, 0] != 99 || BoardData[nRow, nCol + 1, 0] != 99)
+                            if (BoardData[nCol + 1, nRow, 0] != 99 || BoardData[nCol, nRow + 1, 0] != 99)
                             {
                                 PlaceTileHelper();
                             }
@@ -1425,9 +1425,9 @@ namespace FrogSplash
                                 }
                             }
                         }
-                        else if (nRow == 0 && nCol == BoardHeight - 1)      //if lower left corner
+                        else if (nCol == 0 && nRow == BoardHeight - 1)      //if lower left corner
                         {
-                            if (BoardData[nRow + 1, nCol, 0] != 99 || BoardData[nRow, nCol - 1, 0] != 99)
+                            if (BoardData[nCol + 1, nRow, 0] != 99 || BoardData[nCol, nRow - 1, 0] != 99)
                             {
                                 PlaceTileHelper();
                             }
@@ -1440,9 +1440,9 @@ namespace FrogSplash
                                 }
                             }
                         }
-                        else if (nRow == BoardWidth - 1 && nCol == 0)      //if upper right corner
+                        else if (nCol == BoardWidth - 1 && nRow == 0)      //if upper right corner
                         {
-                            if (BoardData[nRow - 1, nCol, 0] != 99 || BoardData[nRow, nCol + 1, 0] != 99)
+                            if (BoardData[nCol - 1, nRow, 0] != 99 || BoardData[nCol, nRow + 1, 0] != 99)
                             {
                                 PlaceTileHelper();
                             }
@@ -1455,9 +1455,9 @@ namespace FrogSplash
                                 }
                             }
                         }
-                        else if (nRow == BoardWidth - 1 && nCol == BoardHeight - 1)      //if lower right corner
+                        else if (nCol == BoardWidth - 1 && nRow == BoardHeight - 1)      //if lower right corner
                         {
-                            if (BoardData[nRow - 1, nCol, 0] != 99 || BoardData[nRow, nCol - 1, 0] != 99)
+                            if (BoardData[nCol - 1, nRow, 0] != 99 || BoardData[nCol, nRow - 1, 0] != 99)
                             {
                                 PlaceTileHelper();
                             }
@@ -1470,10 +1470,10 @@ namespace FrogSplash
                                 }
                             }
                         }
-                        else if (nRow == 0)                                              //if left side row
+                        else if (nCol == 0)                                              //if left side column
                         {
-                            if (BoardData[nRow + 1, nCol, 0] != 99 || BoardData[nRow, nCol + 1, 0] != 99
-                                || BoardData[nRow, nCol - 1, 0] != 99)
+                            if (BoardData[nCol + 1, nRow, 0] != 99 || BoardData[nCol, nRow + 1, 0] != 99
+                                || BoardData[nCol, nRow - 1, 0] != 99)
                             {
                                 PlaceTileHelper();
                             }
@@ -1486,10 +1486,10 @@ namespace FrogSplash
                                 }
                             }
                         }
-                        else if (nRow == (BoardWidth - 1))                               //if right side row
+                        else if (nCol == (BoardWidth - 1))                               //if right side column
                         {
-                            if (BoardData[nRow - 1, nCol, 0] != 99 || BoardData[nRow, nCol + 1, 0] != 99 
-                                || BoardData[nRow, nCol - 1, 0] != 99)
+                            if (BoardData[nCol - 1, nRow, 0] != 99 || BoardData[nCol, nRow + 1, 0] != 99 
+                                || BoardData[nCol, nRow - 1, 0] != 99)
                             {
                                 PlaceTileHelper();
                             }
@@ -1502,10 +1502,10 @@ namespace FrogSplash
                                 }
                             }
                         }
-                        else if (nCol == 0)                                           //if top row
+                        else if (nRow == 0)                                           //if top row
                         {
-                            if (BoardData[nRow + 1, nCol, 0] != 99 || BoardData[nRow - 1, nCol, 0] != 99
-                                || BoardData[nRow, nCol + 1, 0] != 99)
+                            if (BoardData[nCol + 1, nRow, 0] != 99 || BoardData[nCol - 1, nRow, 0] != 99
+                                || BoardData[nCol, nRow + 1, 0] != 99)
                             {
                                 PlaceTileHelper();
                             }
@@ -1518,10 +1518,10 @@ namespace FrogSplash
                                 }
                             }
                         }
-                        else if (nCol == BoardHeight - 1)                                  //if bottom row
+                        else if (nRow == BoardHeight - 1)                                  //if bottom row
                         {
-                            if (BoardData[nRow + 1, nCol, 0] != 99 || BoardData[nRow - 1, nCol, 0] != 99 
-                                || BoardData[nRow, nCol - 1, 0] != 99)
+                            if (BoardData[nCol + 1, nRow, 0] != 99 || BoardData[nCol - 1, nRow, 0] != 99 
+                                || BoardData[nCol, nRow - 1, 0] != 99)
                             {
                                 PlaceTileHelper();
                             }
@@ -1540,10 +1540,10 @@ namespace FrogSplash
                     else //rest of this function evaluates when placing normal tiles
                     {
                         //if all directions  are empty
-                        if (nRow > 0 && nRow < (BoardWidth - 1) && nCol > 0 && nCol < (BoardHeight - 1))    //if inside middle
+                        if (nCol > 0 && nCol < (BoardWidth - 1) && nRow > 0 && nRow < (BoardHeight - 1))    //if inside middle
                         {
-                            if (BoardData[nRow + 1, nCol, 0] == 99 && BoardData[nRow - 1, nCol, 0] == 99
-                                && BoardData[nRow, nCol + 1, 0] == 99 && BoardData[nRow, nCol - 1, 0] == 99)
+                            if (BoardData[nCol + 1, nRow, 0] == 99 && BoardData[nCol - 1, nRow, 0] == 99
+                                && BoardData[nCol, nRow + 1, 0] == 99 && BoardData[nCol, nRow - 1, 0] == 99)
                             {
                                 GenerateTile = 0;
                             }
@@ -1554,20 +1554,20 @@ namespace FrogSplash
                                 // colour, is empty, or is shape 21 (stone or bomb). Each open side
                                 // must pass in turn, and the first one that fails plays the error
                                 // sound.
-                                if (BoardData[nRow + 1, nCol, 0] == ShapeColor[0] || BoardData[nRow + 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow + 1, nCol, 0] == 99 || (BoardData[nRow + 1, nCol, 0] == 21))
+                                if (BoardData[nCol + 1, nRow, 0] == ShapeColor[0] || BoardData[nCol + 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol + 1, nRow, 0] == 99 || (BoardData[nCol + 1, nRow, 0] == 21))
                                 {
 
-                                    if (BoardData[nRow - 1, nCol, 0] == ShapeColor[0] || BoardData[nRow - 1, nCol, 1] == ShapeColor[1]
-                                        || BoardData[nRow - 1, nCol, 0] == 99 || (BoardData[nRow - 1, nCol, 0] == 21))
+                                    if (BoardData[nCol - 1, nRow, 0] == ShapeColor[0] || BoardData[nCol - 1, nRow, 1] == ShapeColor[1]
+                                        || BoardData[nCol - 1, nRow, 0] == 99 || (BoardData[nCol - 1, nRow, 0] == 21))
                                     {
 
-                                        if (BoardData[nRow, nCol + 1, 0] == ShapeColor[0] || BoardData[nRow, nCol + 1, 1] == ShapeColor[1]
-                                            || BoardData[nRow, nCol + 1, 0] == 99 || (BoardData[nRow, nCol + 1, 0] == 21))
+                                        if (BoardData[nCol, nRow + 1, 0] == ShapeColor[0] || BoardData[nCol, nRow + 1, 1] == ShapeColor[1]
+                                            || BoardData[nCol, nRow + 1, 0] == 99 || (BoardData[nCol, nRow + 1, 0] == 21))
                                         {
 
-                                            if (BoardData[nRow, nCol - 1, 0] == ShapeColor[0] || BoardData[nRow, nCol - 1, 1] == ShapeColor[1]
-                                                || BoardData[nRow, nCol - 1, 0] == 99 || (BoardData[nRow, nCol - 1, 0] == 21))
+                                            if (BoardData[nCol, nRow - 1, 0] == ShapeColor[0] || BoardData[nCol, nRow - 1, 1] == ShapeColor[1]
+                                                || BoardData[nCol, nRow - 1, 0] == 99 || (BoardData[nCol, nRow - 1, 0] == 21))
                                             {
                                                 PlaceTileHelper();
                                             }
@@ -1612,21 +1612,21 @@ namespace FrogSplash
 
                             }
                         }
-                        else if (nRow == 0 && nCol == 0)                    //if upper left corner
+                        else if (nCol == 0 && nRow == 0)                    //if upper left corner
                         {
-                            if (BoardData[nRow + 1, nCol, 0] == 99 && BoardData[nRow, nCol + 1, 0] == 99)
+                            if (BoardData[nCol + 1, nRow, 0] == 99 && BoardData[nCol, nRow + 1, 0] == 99)
                             {
                                 GenerateTile = 0;
                             }
                             else
                             {
 
-                                if (BoardData[nRow + 1, nCol, 0] == ShapeColor[0] || BoardData[nRow + 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow + 1, nCol, 0] == 99 || (BoardData[nRow + 1, nCol, 0] == 21))
+                                if (BoardData[nCol + 1, nRow, 0] == ShapeColor[0] || BoardData[nCol + 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol + 1, nRow, 0] == 99 || (BoardData[nCol + 1, nRow, 0] == 21))
                                 {
 
-                                    if (BoardData[nRow, nCol + 1, 0] == ShapeColor[0] || BoardData[nRow, nCol + 1, 1] == ShapeColor[1]
-                                        || BoardData[nRow, nCol + 1, 0] == 99 || (BoardData[nRow, nCol + 1, 0] == 21))
+                                    if (BoardData[nCol, nRow + 1, 0] == ShapeColor[0] || BoardData[nCol, nRow + 1, 1] == ShapeColor[1]
+                                        || BoardData[nCol, nRow + 1, 0] == 99 || (BoardData[nCol, nRow + 1, 0] == 21))
                                     {
                                         PlaceTileHelper();
                                     }
@@ -1651,21 +1651,21 @@ namespace FrogSplash
                             }
 
                         }
-                        else if (nRow == 0 && nCol == BoardHeight - 1)      //if lower left corner
+                        else if (nCol == 0 && nRow == BoardHeight - 1)      //if lower left corner
                         {
-                            if (BoardData[nRow + 1, nCol, 0] == 99 && BoardData[nRow, nCol - 1, 0] == 99)
+                            if (BoardData[nCol + 1, nRow, 0] == 99 && BoardData[nCol, nRow - 1, 0] == 99)
                             {
                                 GenerateTile = 0;
                             }
                             else
                             {
 
-                                if (BoardData[nRow + 1, nCol, 0] == ShapeColor[0] || BoardData[nRow + 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow + 1, nCol, 0] == 99 || (BoardData[nRow + 1, nCol, 0] == 21))
+                                if (BoardData[nCol + 1, nRow, 0] == ShapeColor[0] || BoardData[nCol + 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol + 1, nRow, 0] == 99 || (BoardData[nCol + 1, nRow, 0] == 21))
                                 {
 
-                                    if (BoardData[nRow, nCol - 1, 0] == ShapeColor[0] || BoardData[nRow, nCol - 1, 1] == ShapeColor[1]
-                                        || BoardData[nRow, nCol - 1, 0] == 99 || (BoardData[nRow, nCol - 1, 0] == 21))
+                                    if (BoardData[nCol, nRow - 1, 0] == ShapeColor[0] || BoardData[nCol, nRow - 1, 1] == ShapeColor[1]
+                                        || BoardData[nCol, nRow - 1, 0] == 99 || (BoardData[nCol, nRow - 1, 0] == 21))
                                     {
                                         PlaceTileHelper();
                                     }
@@ -1690,20 +1690,20 @@ namespace FrogSplash
                             }
 
                         }
-                        else if (nRow == BoardWidth - 1 && nCol == 0)      //if upper right corner
+                        else if (nCol == BoardWidth - 1 && nRow == 0)      //if upper right corner
                         {
-                            if (BoardData[nRow - 1, nCol, 0] == 99 && BoardData[nRow, nCol + 1, 0] == 99)
+                            if (BoardData[nCol - 1, nRow, 0] == 99 && BoardData[nCol, nRow + 1, 0] == 99)
                             {
                                 GenerateTile = 0;
                             }
                             else
                             {
-                                if (BoardData[nRow - 1, nCol, 0] == ShapeColor[0] || BoardData[nRow - 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow - 1, nCol, 0] == 99 || (BoardData[nRow - 1, nCol, 0] == 21))
+                                if (BoardData[nCol - 1, nRow, 0] == ShapeColor[0] || BoardData[nCol - 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol - 1, nRow, 0] == 99 || (BoardData[nCol - 1, nRow, 0] == 21))
                                 {
 
-                                    if (BoardData[nRow, nCol + 1, 0] == ShapeColor[0] || BoardData[nRow, nCol + 1, 1] == ShapeColor[1]
-                                        || BoardData[nRow, nCol + 1, 0] == 99 || (BoardData[nRow, nCol + 1, 0] == 21))
+                                    if (BoardData[nCol, nRow + 1, 0] == ShapeColor[0] || BoardData[nCol, nRow + 1, 1] == ShapeColor[1]
+                                        || BoardData[nCol, nRow + 1, 0] == 99 || (BoardData[nCol, nRow + 1, 0] == 21))
                                     {
                                         PlaceTileHelper();
                                     }
@@ -1728,20 +1728,20 @@ namespace FrogSplash
                             }
 
                         }
-                        else if (nRow == BoardWidth - 1 && nCol == BoardHeight - 1)      //if lower right corner
+                        else if (nCol == BoardWidth - 1 && nRow == BoardHeight - 1)      //if lower right corner
                         {
-                            if (BoardData[nRow - 1, nCol, 0] == 99 && BoardData[nRow, nCol - 1, 0] == 99)
+                            if (BoardData[nCol - 1, nRow, 0] == 99 && BoardData[nCol, nRow - 1, 0] == 99)
                             {
                                 GenerateTile = 0;
                             }
                             else
                             {
-                                if (BoardData[nRow - 1, nCol, 0] == ShapeColor[0] || BoardData[nRow - 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow - 1, nCol, 0] == 99 || (BoardData[nRow - 1, nCol, 0] == 21))
+                                if (BoardData[nCol - 1, nRow, 0] == ShapeColor[0] || BoardData[nCol - 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol - 1, nRow, 0] == 99 || (BoardData[nCol - 1, nRow, 0] == 21))
                                 {
 
-                                    if (BoardData[nRow, nCol - 1, 0] == ShapeColor[0] || BoardData[nRow, nCol - 1, 1] == ShapeColor[1]
-                                        || BoardData[nRow, nCol - 1, 0] == 99 || (BoardData[nRow, nCol - 1, 0] == 21))
+                                    if (BoardData[nCol, nRow - 1, 0] == ShapeColor[0] || BoardData[nCol, nRow - 1, 1] == ShapeColor[1]
+                                        || BoardData[nCol, nRow - 1, 0] == 99 || (BoardData[nCol, nRow - 1, 0] == 21))
                                     {
                                         PlaceTileHelper();
                                     }
@@ -1765,24 +1765,24 @@ namespace FrogSplash
                                 }
                             }
                         }
-                        else if (nRow == 0)                                              //if left side row
+                        else if (nCol == 0)                                              //if left side column
                         {
-                            if (BoardData[nRow + 1, nCol, 0] == 99 && BoardData[nRow, nCol + 1, 0] == 99
-                                && BoardData[nRow, nCol - 1, 0] == 99)
+                            if (BoardData[nCol + 1, nRow, 0] == 99 && BoardData[nCol, nRow + 1, 0] == 99
+                                && BoardData[nCol, nRow - 1, 0] == 99)
                             {
                                 GenerateTile = 0;
                             }
                             else
                             {
-                                if (BoardData[nRow + 1, nCol, 0] == ShapeColor[0] || BoardData[nRow + 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow + 1, nCol, 0] == 99 || (BoardData[nRow + 1, nCol, 0] == 21))
+                                if (BoardData[nCol + 1, nRow, 0] == ShapeColor[0] || BoardData[nCol + 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol + 1, nRow, 0] == 99 || (BoardData[nCol + 1, nRow, 0] == 21))
                                 {
-                                    if (BoardData[nRow, nCol + 1, 0] == ShapeColor[0] || BoardData[nRow, nCol + 1, 1] == ShapeColor[1]
-                                        || BoardData[nRow, nCol + 1, 0] == 99 || (BoardData[nRow, nCol + 1, 0] == 21))
+                                    if (BoardData[nCol, nRow + 1, 0] == ShapeColor[0] || BoardData[nCol, nRow + 1, 1] == ShapeColor[1]
+                                        || BoardData[nCol, nRow + 1, 0] == 99 || (BoardData[nCol, nRow + 1, 0] == 21))
                                     {
 
-                                        if (BoardData[nRow, nCol - 1, 0] == ShapeColor[0] || BoardData[nRow, nCol - 1, 1] == ShapeColor[1]
-                                            || BoardData[nRow, nCol - 1, 0] == 99 || (BoardData[nRow, nCol - 1, 0] == 21))
+                                        if (BoardData[nCol, nRow - 1, 0] == ShapeColor[0] || BoardData[nCol, nRow - 1, 1] == ShapeColor[1]
+                                            || BoardData[nCol, nRow - 1, 0] == 99 || (BoardData[nCol, nRow - 1, 0] == 21))
                                         {
                                             PlaceTileHelper();
                                         }
@@ -1814,24 +1814,24 @@ namespace FrogSplash
                                 }
                             }
                         }
-                        else if (nRow == BoardWidth - 1)                               //if right side row
+                        else if (nCol == BoardWidth - 1)                               //if right side column
                         {
-                            if (BoardData[nRow - 1, nCol, 0] == 99 && BoardData[nRow, nCol + 1, 0] == 99
-                                && BoardData[nRow, nCol - 1, 0] == 99)
+                            if (BoardData[nCol - 1, nRow, 0] == 99 && BoardData[nCol, nRow + 1, 0] == 99
+                                && BoardData[nCol, nRow - 1, 0] == 99)
                             {
                                 GenerateTile = 0;
                             }
                             else
                             {
-                                if (BoardData[nRow - 1, nCol, 0] == ShapeColor[0] || BoardData[nRow - 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow - 1, nCol, 0] == 99 || (BoardData[nRow - 1, nCol, 0] == 21))
+                                if (BoardData[nCol - 1, nRow, 0] == ShapeColor[0] || BoardData[nCol - 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol - 1, nRow, 0] == 99 || (BoardData[nCol - 1, nRow, 0] == 21))
                                 {
-                                    if (BoardData[nRow, nCol + 1, 0] == ShapeColor[0] || BoardData[nRow, nCol + 1, 1] == ShapeColor[1]
-                                        || BoardData[nRow, nCol + 1, 0] == 99 || (BoardData[nRow, nCol + 1, 0] == 21))
+                                    if (BoardData[nCol, nRow + 1, 0] == ShapeColor[0] || BoardData[nCol, nRow + 1, 1] == ShapeColor[1]
+                                        || BoardData[nCol, nRow + 1, 0] == 99 || (BoardData[nCol, nRow + 1, 0] == 21))
                                     {
 
-                                        if (BoardData[nRow, nCol - 1, 0] == ShapeColor[0] || BoardData[nRow, nCol - 1, 1] == ShapeColor[1]
-                                             || BoardData[nRow, nCol - 1, 0] == 99 || (BoardData[nRow, nCol - 1, 0] == 21))
+                                        if (BoardData[nCol, nRow - 1, 0] == ShapeColor[0] || BoardData[nCol, nRow - 1, 1] == ShapeColor[1]
+                                             || BoardData[nCol, nRow - 1, 0] == 99 || (BoardData[nCol, nRow - 1, 0] == 21))
                                         {
                                             PlaceTileHelper();
                                         }
@@ -1863,25 +1863,25 @@ namespace FrogSplash
                                 }
                             }
                         }
-                        else if (nCol == 0)                                           //if top row
+                        else if (nRow == 0)                                           //if top row
                         {
-                            if (BoardData[nRow + 1, nCol, 0] == 99 && BoardData[nRow - 1, nCol, 0] == 99
-                                && BoardData[nRow, nCol + 1, 0] == 99)
+                            if (BoardData[nCol + 1, nRow, 0] == 99 && BoardData[nCol - 1, nRow, 0] == 99
+                                && BoardData[nCol, nRow + 1, 0] == 99)
                             {
                                 GenerateTile = 0;
                             }
                             else
                             {
-                                if (BoardData[nRow + 1, nCol, 0] == ShapeColor[0] || BoardData[nRow + 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow + 1, nCol, 0] == 99 || (BoardData[nRow + 1, nCol, 0] == 21))
+                                if (BoardData[nCol + 1, nRow, 0] == ShapeColor[0] || BoardData[nCol + 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol + 1, nRow, 0] == 99 || (BoardData[nCol + 1, nRow, 0] == 21))
                                 {
 
-                                    if (BoardData[nRow - 1, nCol, 0] == ShapeColor[0] || BoardData[nRow - 1, nCol, 1] == ShapeColor[1]
-                                        || BoardData[nRow - 1, nCol, 0] == 99 || (BoardData[nRow - 1, nCol, 0] == 21))
+                                    if (BoardData[nCol - 1, nRow, 0] == ShapeColor[0] || BoardData[nCol - 1, nRow, 1] == ShapeColor[1]
+                                        || BoardData[nCol - 1, nRow, 0] == 99 || (BoardData[nCol - 1, nRow, 0] == 21))
                                     {
 
-                                        if (BoardData[nRow, nCol + 1, 0] == ShapeColor[0] || BoardData[nRow, nCol + 1, 1] == ShapeColor[1]
-                                            || BoardData[nRow, nCol + 1, 0] == 99 || (BoardData[nRow, nCol + 1, 0] == 21))
+                                        if (BoardData[nCol, nRow + 1, 0] == ShapeColor[0] || BoardData[nCol, nRow + 1, 1] == ShapeColor[1]
+                                            || BoardData[nCol, nRow + 1, 0] == 99 || (BoardData[nCol, nRow + 1, 0] == 21))
                                         {
                                             PlaceTileHelper();
                                         }
@@ -1913,25 +1913,25 @@ namespace FrogSplash
                                 }
                             }
                         }
-                        else if (nCol == BoardHeight - 1)                                  //if bottom row
+                        else if (nRow == BoardHeight - 1)                                  //if bottom row
                         {
-                            if (BoardData[nRow + 1, nCol, 0] == 99 && BoardData[nRow - 1, nCol, 0] == 99
-                                && BoardData[nRow, nCol - 1, 0] == 99)
+                            if (BoardData[nCol + 1, nRow, 0] == 99 && BoardData[nCol - 1, nRow, 0] == 99
+                                && BoardData[nCol, nRow - 1, 0] == 99)
                             {
                                 GenerateTile = 0;
                             }
                             else
                             {
-                                if (BoardData[nRow + 1, nCol, 0] == ShapeColor[0] || BoardData[nRow + 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow + 1, nCol, 0] == 99 || (BoardData[nRow + 1, nCol, 0] == 21))
+                                if (BoardData[nCol + 1, nRow, 0] == ShapeColor[0] || BoardData[nCol + 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol + 1, nRow, 0] == 99 || (BoardData[nCol + 1, nRow, 0] == 21))
                                 {
 
-                                    if (BoardData[nRow - 1, nCol, 0] == ShapeColor[0] || BoardData[nRow - 1, nCol, 1] == ShapeColor[1]
-                                        || BoardData[nRow - 1, nCol, 0] == 99 || (BoardData[nRow - 1, nCol, 0] == 21))
+                                    if (BoardData[nCol - 1, nRow, 0] == ShapeColor[0] || BoardData[nCol - 1, nRow, 1] == ShapeColor[1]
+                                        || BoardData[nCol - 1, nRow, 0] == 99 || (BoardData[nCol - 1, nRow, 0] == 21))
                                     {
 
-                                        if (BoardData[nRow, nCol - 1, 0] == ShapeColor[0] || BoardData[nRow, nCol - 1, 1] == ShapeColor[1]
-                                            || BoardData[nRow, nCol - 1, 0] == 99 || (BoardData[nRow, nCol - 1, 0] == 21))
+                                        if (BoardData[nCol, nRow - 1, 0] == ShapeColor[0] || BoardData[nCol, nRow - 1, 1] == ShapeColor[1]
+                                            || BoardData[nCol, nRow - 1, 0] == 99 || (BoardData[nCol, nRow - 1, 0] == 21))
                                         {
                                             PlaceTileHelper();
                                         }
@@ -1992,12 +1992,12 @@ namespace FrogSplash
 
                     // The limit is the board's right edge measured from x = 0, not from the start
                     // x of 135. For example, 72 * 8 = 576, so a move is allowed from CursorX 567
-                    // (nRow 6) to 639 (nRow 7). From 639 it is refused, which keeps nRow at 7 or
+                    // (nCol 6) to 639 (nCol 7). From 639 it is refused, which keeps nCol at 7 or
                     // below.
                     if (CursorX <= nWidth * BoardWidth)
                     {
                         CursorX += nWidth;
-                        nRow++;
+                        nCol++;
                         if (MainMenu.Sound)
                         {
                             iMove.Volume = SoundVolume;
@@ -2013,7 +2013,7 @@ namespace FrogSplash
                     if (CursorX > TileStartX)
                     {
                         CursorX -= nWidth;
-                        nRow--;
+                        nCol--;
                         if (MainMenu.Sound)
                         {
                             iMove.Volume = SoundVolume;
@@ -2025,12 +2025,12 @@ namespace FrogSplash
                     (mPadState.DPad.Down == ButtonState.Pressed && mPreviousPadState.DPad.Down == ButtonState.Released))
                 {
 
-                    // For example, 72 * 8 = 576 against a start y of 75: moving from 507 (nCol 6)
-                    // to 579 (nCol 7) is allowed, and from 579 it is refused.
+                    // For example, 72 * 8 = 576 against a start y of 75: moving from 507 (nRow 6)
+                    // to 579 (nRow 7) is allowed, and from 579 it is refused.
                     if (CursorY <= nHeight * BoardHeight)
                     {
                         CursorY += nHeight;
-                        nCol++;
+                        nRow++;
                         if (MainMenu.Sound)
                         {
                             iMove.Volume = SoundVolume;
@@ -2045,7 +2045,7 @@ namespace FrogSplash
                     if (CursorY > TileStartY)
                     {
                         CursorY -= nHeight;
-                        nCol--;
+                        nRow--;
                         if (MainMenu.Sound)
                         {
                             iMove.Volume = SoundVolume;
@@ -2060,7 +2060,7 @@ namespace FrogSplash
                     if (rightcounter > 8 && CursorX <= nWidth * BoardWidth)
                     {
                         CursorX += nWidth;
-                        nRow++;
+                        nCol++;
                         if (MainMenu.Sound)
                         {
                             iMove.Volume = SoundVolume;
@@ -2075,7 +2075,7 @@ namespace FrogSplash
                     if (leftcounter > 8 && CursorX > TileStartX)
                     {
                         CursorX -= nWidth;
-                        nRow--;
+                        nCol--;
                         if (MainMenu.Sound)
                         {
                             iMove.Volume = SoundVolume;
@@ -2084,14 +2084,14 @@ namespace FrogSplash
                         leftcounter = 0;
                     }
                 }
-                // A positive stick Y means up in XNA, so it lowers CursorY and nCol.
+                // A positive stick Y means up in XNA, so it lowers CursorY and nRow.
                 if (mPadState.ThumbSticks.Left.Y >= .75 || mPadState.ThumbSticks.Right.Y >= .75)
                 {
                     upcounter++;
                     if (upcounter > 8 && CursorY > TileStartY)
                     {
                         CursorY -= nHeight;
-                        nCol--;
+                        nRow--;
                         if (MainMenu.Sound)
                         {
                             iMove.Volume = SoundVolume;
@@ -2108,7 +2108,7 @@ namespace FrogSplash
                         if (CursorY <= nHeight * BoardHeight)
                         {
                             CursorY += nHeight;
-                            nCol++;
+                            nRow++;
                             if (MainMenu.Sound)
                             {
                                 iMove.Volume = SoundVolume;
@@ -2167,7 +2167,7 @@ namespace FrogSplash
                 //bomb
                 if (ShapeColor[0] == 21 && ShapeColor[1] == 0)
                 {
-                    if (BoardData[nRow, nCol, 0] != 99)
+                    if (BoardData[nCol, nRow, 0] != 99)
                     {
                         spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                     }
@@ -2183,10 +2183,10 @@ namespace FrogSplash
                 {
                     //only proceed to analyse logic for placement is that tile is empty
                     //if space is taken already then this else is skepped entirely and the no red is printed with the else on the outer most if statement
-                    if (BoardData[nRow, nCol, 0] == 99)
+                    if (BoardData[nCol, nRow, 0] == 99)
                     {
                         #region FOR ODDBALL TILE
-                        if (ShapeColor[0] == 21 && ShapeColor[1] == 1 && BoardData[nRow, nCol, 0] == 99) //nRow greater than 0 to check for right side for a key
+                        if (ShapeColor[0] == 21 && ShapeColor[1] == 1 && BoardData[nCol, nRow, 0] == 99) //nCol greater than 0 to check for right side for a key
                         {
                             // IsBoardEmpty is called during drawing too, so EmptyBoard is
                             // refreshed here, not only in Update.
@@ -2195,10 +2195,10 @@ namespace FrogSplash
                             {
                                 spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                             }
-                            else if ((nRow > 0 && nRow < (BoardWidth - 1) && nCol > 0 && nCol < (BoardHeight - 1)))   //if inside middle of board
+                            else if ((nCol > 0 && nCol < (BoardWidth - 1) && nRow > 0 && nRow < (BoardHeight - 1)))   //if inside middle of board
                             {
-                                if (BoardData[nRow + 1, nCol, 0] != 99 || BoardData[nRow - 1, nCol, 0] != 99
-                                    || BoardData[nRow, nCol + 1, 0] != 99 || BoardData[nRow, nCol - 1, 0] != 99)
+                                if (BoardData[nCol + 1, nRow, 0] != 99 || BoardData[nCol - 1, nRow, 0] != 99
+                                    || BoardData[nCol, nRow + 1, 0] != 99 || BoardData[nCol, nRow - 1, 0] != 99)
                                 {
                                     spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
@@ -2209,9 +2209,9 @@ namespace FrogSplash
                             }
 
 
-                            else if (nRow == 0 && nCol == 0)                    //if upper left corner
+                            else if (nCol == 0 && nRow == 0)                    //if upper left corner
                             {
-                                if (BoardData[nRow + 1, nCol, 0] != 99 || BoardData[nRow, nCol + 1, 0] != 99)
+                                if (BoardData[nCol + 1, nRow, 0] != 99 || BoardData[nCol, nRow + 1, 0] != 99)
                                 {
                                     spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
@@ -2221,9 +2221,9 @@ namespace FrogSplash
                                 }
 
                             }
-                            else if (nRow == 0 && nCol == BoardHeight - 1)      //if lower left corner
+                            else if (nCol == 0 && nRow == BoardHeight - 1)      //if lower left corner
                             {
-                                if (BoardData[nRow + 1, nCol, 0] != 99 || BoardData[nRow, nCol - 1, 0] != 99)
+                                if (BoardData[nCol + 1, nRow, 0] != 99 || BoardData[nCol, nRow - 1, 0] != 99)
                                 {
                                     spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
@@ -2232,9 +2232,9 @@ namespace FrogSplash
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
                             }
-                            else if (nRow == BoardWidth - 1 && nCol == 0)      //if upper right corner
+                            else if (nCol == BoardWidth - 1 && nRow == 0)      //if upper right corner
                             {
-                                if (BoardData[nRow - 1, nCol, 0] != 99 || BoardData[nRow, nCol + 1, 0] != 99)
+                                if (BoardData[nCol - 1, nRow, 0] != 99 || BoardData[nCol, nRow + 1, 0] != 99)
                                 {
                                     spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
@@ -2243,9 +2243,9 @@ namespace FrogSplash
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
                             }
-                            else if (nRow == BoardWidth - 1 && nCol == BoardHeight - 1)      //if lower right corner
+                            else if (nCol == BoardWidth - 1 && nRow == BoardHeight - 1)      //if lower right corner
                             {
-                                if (BoardData[nRow - 1, nCol, 0] != 99 || BoardData[nRow, nCol - 1, 0] != 99)
+                                if (BoardData[nCol - 1, nRow, 0] != 99 || BoardData[nCol, nRow - 1, 0] != 99)
                                 {
                                     spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
@@ -2254,10 +2254,10 @@ namespace FrogSplash
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
                             }
-                            else if (nRow == 0)                                              //if left side row
+                            else if (nCol == 0)                                              //if left side column
                             {
-                                if (BoardData[nRow + 1, nCol, 0] != 99 || BoardData[nRow, nCol + 1, 0] != 99
-                                    || BoardData[nRow, nCol - 1, 0] != 99)
+                                if (BoardData[nCol + 1, nRow, 0] != 99 || BoardData[nCol, nRow + 1, 0] != 99
+                                    || BoardData[nCol, nRow - 1, 0] != 99)
                                 {
                                     spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
@@ -2266,10 +2266,10 @@ namespace FrogSplash
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
                             }
-                            else if (nRow == (BoardWidth - 1))                               //if right side row
+                            else if (nCol == (BoardWidth - 1))                               //if right side column
                             {
-                                if (BoardData[nRow - 1, nCol, 0] != 99 || BoardData[nRow, nCol + 1, 0] != 99
-                                    || BoardData[nRow, nCol - 1, 0] != 99)
+                                if (BoardData[nCol - 1, nRow, 0] != 99 || BoardData[nCol, nRow + 1, 0] != 99
+                                    || BoardData[nCol, nRow - 1, 0] != 99)
                                 {
                                     spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
@@ -2278,10 +2278,10 @@ namespace FrogSplash
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
                             }
-                            else if (nCol == 0)                                           //if top row
+                            else if (nRow == 0)                                           //if top row
                             {
-                                if (BoardData[nRow + 1, nCol, 0] != 99 || BoardData[nRow - 1, nCol, 0] != 99
-                                    || BoardData[nRow, nCol + 1, 0] != 99)
+                                if (BoardData[nCol + 1, nRow, 0] != 99 || BoardData[nCol - 1, nRow, 0] != 99
+                                    || BoardData[nCol, nRow + 1, 0] != 99)
                                 {
                                     spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
@@ -2290,10 +2290,10 @@ namespace FrogSplash
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
                             }
-                            else if (nCol == BoardHeight - 1)                                  //if bottom row
+                            else if (nRow == BoardHeight - 1)                                  //if bottom row
                             {
-                                if (BoardData[nRow + 1, nCol, 0] != 99 || BoardData[nRow - 1, nCol, 0] != 99
-                                    || BoardData[nRow, nCol - 1, 0] != 99)
+                                if (BoardData[nCol + 1, nRow, 0] != 99 || BoardData[nCol - 1, nRow, 0] != 99
+                                    || BoardData[nCol, nRow - 1, 0] != 99)
                                 {
                                     spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
@@ -2316,30 +2316,30 @@ namespace FrogSplash
 
                             //if all directions are empty
 
-                            if (nRow > 0 && nRow < (BoardWidth - 1) && nCol > 0 && nCol < (BoardHeight - 1))    //if inside middle
+                            if (nCol > 0 && nCol < (BoardWidth - 1) && nRow > 0 && nRow < (BoardHeight - 1))    //if inside middle
                             {
-                                if (BoardData[nRow + 1, nCol, 0] == 99 && BoardData[nRow - 1, nCol, 0] == 99
-                                    && BoardData[nRow, nCol + 1, 0] == 99 && BoardData[nRow, nCol - 1, 0] == 99)
+                                if (BoardData[nCol + 1, nRow, 0] == 99 && BoardData[nCol - 1, nRow, 0] == 99
+                                    && BoardData[nCol, nRow + 1, 0] == 99 && BoardData[nCol, nRow - 1, 0] == 99)
                                 {
                                     //do nothing and prevent the else if statements from executing by setting them false
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
 
-                                else if (BoardData[nRow + 1, nCol, 0] == ShapeColor[0] || BoardData[nRow + 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow + 1, nCol, 0] == 99 || (BoardData[nRow + 1, nCol, 0] == 21))
+                                else if (BoardData[nCol + 1, nRow, 0] == ShapeColor[0] || BoardData[nCol + 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol + 1, nRow, 0] == 99 || (BoardData[nCol + 1, nRow, 0] == 21))
                                 {
 
-                                    if (BoardData[nRow - 1, nCol, 0] == ShapeColor[0] || BoardData[nRow - 1, nCol, 1] == ShapeColor[1]
-                                        || BoardData[nRow - 1, nCol, 0] == 99 || (BoardData[nRow - 1, nCol, 0] == 21))
+                                    if (BoardData[nCol - 1, nRow, 0] == ShapeColor[0] || BoardData[nCol - 1, nRow, 1] == ShapeColor[1]
+                                        || BoardData[nCol - 1, nRow, 0] == 99 || (BoardData[nCol - 1, nRow, 0] == 21))
                                     {
 
 
-                                        if (BoardData[nRow, nCol + 1, 0] == ShapeColor[0] || BoardData[nRow, nCol + 1, 1] == ShapeColor[1]
-                                            || BoardData[nRow, nCol + 1, 0] == 99 || (BoardData[nRow, nCol + 1, 0] == 21))
+                                        if (BoardData[nCol, nRow + 1, 0] == ShapeColor[0] || BoardData[nCol, nRow + 1, 1] == ShapeColor[1]
+                                            || BoardData[nCol, nRow + 1, 0] == 99 || (BoardData[nCol, nRow + 1, 0] == 21))
                                         {
 
-                                            if (BoardData[nRow, nCol - 1, 0] == ShapeColor[0] || BoardData[nRow, nCol - 1, 1] == ShapeColor[1]
-                                                || BoardData[nRow, nCol - 1, 0] == 99 || (BoardData[nRow, nCol - 1, 0] == 21))
+                                            if (BoardData[nCol, nRow - 1, 0] == ShapeColor[0] || BoardData[nCol, nRow - 1, 1] == ShapeColor[1]
+                                                || BoardData[nCol, nRow - 1, 0] == 99 || (BoardData[nCol, nRow - 1, 0] == 21))
                                             {
                                                 spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                             }
@@ -2368,18 +2368,18 @@ namespace FrogSplash
 
 
                             }
-                            else if (nRow == 0 && nCol == 0)                    //if upper left corner
+                            else if (nCol == 0 && nRow == 0)                    //if upper left corner
                             {
-                                if (BoardData[nRow + 1, nCol, 0] == 99 && BoardData[nRow, nCol + 1, 0] == 99)
+                                if (BoardData[nCol + 1, nRow, 0] == 99 && BoardData[nCol, nRow + 1, 0] == 99)
                                 {
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
-                                else if (BoardData[nRow + 1, nCol, 0] == ShapeColor[0] || BoardData[nRow + 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow + 1, nCol, 0] == 99 || (BoardData[nRow + 1, nCol, 0] == 21))
+                                else if (BoardData[nCol + 1, nRow, 0] == ShapeColor[0] || BoardData[nCol + 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol + 1, nRow, 0] == 99 || (BoardData[nCol + 1, nRow, 0] == 21))
                                 {
 
-                                    if (BoardData[nRow, nCol + 1, 0] == ShapeColor[0] || BoardData[nRow, nCol + 1, 1] == ShapeColor[1]
-                                        || BoardData[nRow, nCol + 1, 0] == 99 || (BoardData[nRow, nCol + 1, 0] == 21))
+                                    if (BoardData[nCol, nRow + 1, 0] == ShapeColor[0] || BoardData[nCol, nRow + 1, 1] == ShapeColor[1]
+                                        || BoardData[nCol, nRow + 1, 0] == 99 || (BoardData[nCol, nRow + 1, 0] == 21))
                                     {
                                         spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                     }
@@ -2395,18 +2395,18 @@ namespace FrogSplash
                                 }
 
                             }
-                            else if (nRow == 0 && nCol == BoardHeight - 1)      //if lower left corner
+                            else if (nCol == 0 && nRow == BoardHeight - 1)      //if lower left corner
                             {
-                                if (BoardData[nRow + 1, nCol, 0] == 99 && BoardData[nRow, nCol - 1, 0] == 99)
+                                if (BoardData[nCol + 1, nRow, 0] == 99 && BoardData[nCol, nRow - 1, 0] == 99)
                                 {
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
-                                else if (BoardData[nRow + 1, nCol, 0] == ShapeColor[0] || BoardData[nRow + 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow + 1, nCol, 0] == 99 || (BoardData[nRow + 1, nCol, 0] == 21))
+                                else if (BoardData[nCol + 1, nRow, 0] == ShapeColor[0] || BoardData[nCol + 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol + 1, nRow, 0] == 99 || (BoardData[nCol + 1, nRow, 0] == 21))
                                 {
 
-                                    if (BoardData[nRow, nCol - 1, 0] == ShapeColor[0] || BoardData[nRow, nCol - 1, 1] == ShapeColor[1]
-                                        || BoardData[nRow, nCol - 1, 0] == 99 || (BoardData[nRow, nCol - 1, 0] == 21))
+                                    if (BoardData[nCol, nRow - 1, 0] == ShapeColor[0] || BoardData[nCol, nRow - 1, 1] == ShapeColor[1]
+                                        || BoardData[nCol, nRow - 1, 0] == 99 || (BoardData[nCol, nRow - 1, 0] == 21))
                                     {
                                         spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                     }
@@ -2421,18 +2421,18 @@ namespace FrogSplash
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
                             }
-                            else if (nRow == BoardWidth - 1 && nCol == 0)      //if upper right corner
+                            else if (nCol == BoardWidth - 1 && nRow == 0)      //if upper right corner
                             {
-                                if (BoardData[nRow - 1, nCol, 0] == 99 && BoardData[nRow, nCol + 1, 0] == 99)
+                                if (BoardData[nCol - 1, nRow, 0] == 99 && BoardData[nCol, nRow + 1, 0] == 99)
                                 {
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
-                                else if (BoardData[nRow - 1, nCol, 0] == ShapeColor[0] || BoardData[nRow - 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow - 1, nCol, 0] == 99 || (BoardData[nRow - 1, nCol, 0] == 21))
+                                else if (BoardData[nCol - 1, nRow, 0] == ShapeColor[0] || BoardData[nCol - 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol - 1, nRow, 0] == 99 || (BoardData[nCol - 1, nRow, 0] == 21))
                                 {
 
-                                    if (BoardData[nRow, nCol + 1, 0] == ShapeColor[0] || BoardData[nRow, nCol + 1, 1] == ShapeColor[1]
-                                        || BoardData[nRow, nCol + 1, 0] == 99 || (BoardData[nRow, nCol + 1, 0] == 21))
+                                    if (BoardData[nCol, nRow + 1, 0] == ShapeColor[0] || BoardData[nCol, nRow + 1, 1] == ShapeColor[1]
+                                        || BoardData[nCol, nRow + 1, 0] == 99 || (BoardData[nCol, nRow + 1, 0] == 21))
                                     {
                                         spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                     }
@@ -2447,18 +2447,18 @@ namespace FrogSplash
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
                             }
-                            else if (nRow == BoardWidth - 1 && nCol == BoardHeight - 1)      //if lower right corner
+                            else if (nCol == BoardWidth - 1 && nRow == BoardHeight - 1)      //if lower right corner
                             {
-                                if (BoardData[nRow - 1, nCol, 0] == 99 && BoardData[nRow, nCol - 1, 0] == 99)
+                                if (BoardData[nCol - 1, nRow, 0] == 99 && BoardData[nCol, nRow - 1, 0] == 99)
                                 {
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
-                                else if (BoardData[nRow - 1, nCol, 0] == ShapeColor[0] || BoardData[nRow - 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow - 1, nCol, 0] == 99 || (BoardData[nRow - 1, nCol, 0] == 21))
+                                else if (BoardData[nCol - 1, nRow, 0] == ShapeColor[0] || BoardData[nCol - 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol - 1, nRow, 0] == 99 || (BoardData[nCol - 1, nRow, 0] == 21))
                                 {
 
-                                    if (BoardData[nRow, nCol - 1, 0] == ShapeColor[0] || BoardData[nRow, nCol - 1, 1] == ShapeColor[1]
-                                        || BoardData[nRow, nCol - 1, 0] == 99 || (BoardData[nRow, nCol - 1, 0] == 21))
+                                    if (BoardData[nCol, nRow - 1, 0] == ShapeColor[0] || BoardData[nCol, nRow - 1, 1] == ShapeColor[1]
+                                        || BoardData[nCol, nRow - 1, 0] == 99 || (BoardData[nCol, nRow - 1, 0] == 21))
                                     {
                                         spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                     }
@@ -2473,22 +2473,22 @@ namespace FrogSplash
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
                             }
-                            else if (nRow == 0)                                              //if left side row
+                            else if (nCol == 0)                                              //if left side column
                             {
-                                if (BoardData[nRow + 1, nCol, 0] == 99 && BoardData[nRow, nCol + 1, 0] == 99
-                                    && BoardData[nRow, nCol - 1, 0] == 99)
+                                if (BoardData[nCol + 1, nRow, 0] == 99 && BoardData[nCol, nRow + 1, 0] == 99
+                                    && BoardData[nCol, nRow - 1, 0] == 99)
                                 {
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
-                                else if (BoardData[nRow + 1, nCol, 0] == ShapeColor[0] || BoardData[nRow + 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow + 1, nCol, 0] == 99 || (BoardData[nRow + 1, nCol, 0] == 21))
+                                else if (BoardData[nCol + 1, nRow, 0] == ShapeColor[0] || BoardData[nCol + 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol + 1, nRow, 0] == 99 || (BoardData[nCol + 1, nRow, 0] == 21))
                                 {
-                                    if (BoardData[nRow, nCol + 1, 0] == ShapeColor[0] || BoardData[nRow, nCol + 1, 1] == ShapeColor[1]
-                                        || BoardData[nRow, nCol + 1, 0] == 99 || (BoardData[nRow, nCol + 1, 0] == 21))
+                                    if (BoardData[nCol, nRow + 1, 0] == ShapeColor[0] || BoardData[nCol, nRow + 1, 1] == ShapeColor[1]
+                                        || BoardData[nCol, nRow + 1, 0] == 99 || (BoardData[nCol, nRow + 1, 0] == 21))
                                     {
 
-                                        if (BoardData[nRow, nCol - 1, 0] == ShapeColor[0] || BoardData[nRow, nCol - 1, 1] == ShapeColor[1]
-                                            || BoardData[nRow, nCol - 1, 0] == 99 || (BoardData[nRow, nCol - 1, 0] == 21))
+                                        if (BoardData[nCol, nRow - 1, 0] == ShapeColor[0] || BoardData[nCol, nRow - 1, 1] == ShapeColor[1]
+                                            || BoardData[nCol, nRow - 1, 0] == 99 || (BoardData[nCol, nRow - 1, 0] == 21))
                                         {
                                             spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                         }
@@ -2508,22 +2508,22 @@ namespace FrogSplash
                                 }
 
                             }
-                            else if (nRow == BoardWidth - 1)                               //if right side row
+                            else if (nCol == BoardWidth - 1)                               //if right side column
                             {
-                                if (BoardData[nRow - 1, nCol, 0] == 99 && BoardData[nRow, nCol + 1, 0] == 99
-                                    && BoardData[nRow, nCol - 1, 0] == 99)
+                                if (BoardData[nCol - 1, nRow, 0] == 99 && BoardData[nCol, nRow + 1, 0] == 99
+                                    && BoardData[nCol, nRow - 1, 0] == 99)
                                 {
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
-                                else if (BoardData[nRow - 1, nCol, 0] == ShapeColor[0] || BoardData[nRow - 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow - 1, nCol, 0] == 99 || (BoardData[nRow - 1, nCol, 0] == 21))
+                                else if (BoardData[nCol - 1, nRow, 0] == ShapeColor[0] || BoardData[nCol - 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol - 1, nRow, 0] == 99 || (BoardData[nCol - 1, nRow, 0] == 21))
                                 {
-                                    if (BoardData[nRow, nCol + 1, 0] == ShapeColor[0] || BoardData[nRow, nCol + 1, 1] == ShapeColor[1]
-                                        || BoardData[nRow, nCol + 1, 0] == 99 || (BoardData[nRow, nCol + 1, 0] == 21))
+                                    if (BoardData[nCol, nRow + 1, 0] == ShapeColor[0] || BoardData[nCol, nRow + 1, 1] == ShapeColor[1]
+                                        || BoardData[nCol, nRow + 1, 0] == 99 || (BoardData[nCol, nRow + 1, 0] == 21))
                                     {
 
-                                        if (BoardData[nRow, nCol - 1, 0] == ShapeColor[0] || BoardData[nRow, nCol - 1, 1] == ShapeColor[1]
-                                            || BoardData[nRow, nCol - 1, 0] == 99 || (BoardData[nRow, nCol - 1, 0] == 21))
+                                        if (BoardData[nCol, nRow - 1, 0] == ShapeColor[0] || BoardData[nCol, nRow - 1, 1] == ShapeColor[1]
+                                            || BoardData[nCol, nRow - 1, 0] == 99 || (BoardData[nCol, nRow - 1, 0] == 21))
                                         {
                                             spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                         }
@@ -2542,23 +2542,23 @@ namespace FrogSplash
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
                             }
-                            else if (nCol == 0)                                           //if top row
+                            else if (nRow == 0)                                           //if top row
                             {
-                                if (BoardData[nRow + 1, nCol, 0] == 99 && BoardData[nRow - 1, nCol, 0] == 99
-                                    && BoardData[nRow, nCol + 1, 0] == 99)
+                                if (BoardData[nCol + 1, nRow, 0] == 99 && BoardData[nCol - 1, nRow, 0] == 99
+                                    && BoardData[nCol, nRow + 1, 0] == 99)
                                 {
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
-                                else if (BoardData[nRow + 1, nCol, 0] == ShapeColor[0] || BoardData[nRow + 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow + 1, nCol, 0] == 99 || (BoardData[nRow + 1, nCol, 0] == 21))
+                                else if (BoardData[nCol + 1, nRow, 0] == ShapeColor[0] || BoardData[nCol + 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol + 1, nRow, 0] == 99 || (BoardData[nCol + 1, nRow, 0] == 21))
                                 {
 
-                                    if (BoardData[nRow - 1, nCol, 0] == ShapeColor[0] || BoardData[nRow - 1, nCol, 1] == ShapeColor[1]
-                                        || BoardData[nRow - 1, nCol, 0] == 99 || (BoardData[nRow - 1, nCol, 0] == 21))
+                                    if (BoardData[nCol - 1, nRow, 0] == ShapeColor[0] || BoardData[nCol - 1, nRow, 1] == ShapeColor[1]
+                                        || BoardData[nCol - 1, nRow, 0] == 99 || (BoardData[nCol - 1, nRow, 0] == 21))
                                     {
 
-                                        if (BoardData[nRow, nCol + 1, 0] == ShapeColor[0] || BoardData[nRow, nCol + 1, 1] == ShapeColor[1]
-                                            || BoardData[nRow, nCol + 1, 0] == 99 || (BoardData[nRow, nCol + 1, 0] == 21))
+                                        if (BoardData[nCol, nRow + 1, 0] == ShapeColor[0] || BoardData[nCol, nRow + 1, 1] == ShapeColor[1]
+                                            || BoardData[nCol, nRow + 1, 0] == 99 || (BoardData[nCol, nRow + 1, 0] == 21))
                                         {
                                             spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                         }
@@ -2577,23 +2577,23 @@ namespace FrogSplash
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
                             }
-                            else if (nCol == BoardHeight - 1)                                  //if bottom row
+                            else if (nRow == BoardHeight - 1)                                  //if bottom row
                             {
-                                if (BoardData[nRow + 1, nCol, 0] == 99 && BoardData[nRow - 1, nCol, 0] == 99
-                                    && BoardData[nRow, nCol - 1, 0] == 99)
+                                if (BoardData[nCol + 1, nRow, 0] == 99 && BoardData[nCol - 1, nRow, 0] == 99
+                                    && BoardData[nCol, nRow - 1, 0] == 99)
                                 {
                                     spriteBatch.Draw(m_objNo, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                 }
-                                else if (BoardData[nRow + 1, nCol, 0] == ShapeColor[0] || BoardData[nRow + 1, nCol, 1] == ShapeColor[1]
-                                    || BoardData[nRow + 1, nCol, 0] == 99 || (BoardData[nRow + 1, nCol, 0] == 21))
+                                else if (BoardData[nCol + 1, nRow, 0] == ShapeColor[0] || BoardData[nCol + 1, nRow, 1] == ShapeColor[1]
+                                    || BoardData[nCol + 1, nRow, 0] == 99 || (BoardData[nCol + 1, nRow, 0] == 21))
                                 {
 
-                                    if (BoardData[nRow - 1, nCol, 0] == ShapeColor[0] || BoardData[nRow - 1, nCol, 1] == ShapeColor[1]
-                                        || BoardData[nRow - 1, nCol, 0] == 99 || (BoardData[nRow - 1, nCol, 0] == 21))
+                                    if (BoardData[nCol - 1, nRow, 0] == ShapeColor[0] || BoardData[nCol - 1, nRow, 1] == ShapeColor[1]
+                                        || BoardData[nCol - 1, nRow, 0] == 99 || (BoardData[nCol - 1, nRow, 0] == 21))
                                     {
 
-                                        if (BoardData[nRow, nCol - 1, 0] == ShapeColor[0] || BoardData[nRow, nCol - 1, 1] == ShapeColor[1]
-                                            || BoardData[nRow, nCol - 1, 0] == 99 || (BoardData[nRow, nCol - 1, 0] == 21))
+                                        if (BoardData[nCol, nRow - 1, 0] == ShapeColor[0] || BoardData[nCol, nRow - 1, 1] == ShapeColor[1]
+                                            || BoardData[nCol, nRow - 1, 0] == 99 || (BoardData[nCol, nRow - 1, 0] == 21))
                                         {
                                             spriteBatch.Draw(m_objYes, new Rectangle(CursorX, CursorY, nWidth, nHeight), Color.White);
                                         }
@@ -2755,8 +2755,8 @@ namespace FrogSplash
                     NewGame = 1;
                     CursorX = TileStartX;
                     CursorY = TileStartY;
-                    nRow = 0;
                     nCol = 0;
+                    nRow = 0;
                     DidNotDiscard = 0;
 
                     DiscardCounter = 0;
@@ -3244,8 +3244,8 @@ namespace FrogSplash
 
                 CursorX = TileStartX;
                 CursorY = TileStartY;
-                nRow = 0;
                 nCol = 0;
+                nRow = 0;
 
                 TrophyPop = 0;
                 StatScreenOn = 0;

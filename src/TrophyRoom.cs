@@ -63,8 +63,8 @@ namespace FrogSplash
         private int leftcounter = 0;
         int SelectNumber = 0;
         private int nCurrentTile;
-        private int nRow;
         private int nCol;
+        private int nRow;
 
         float nNameX = 700;
         float nNameY = 125;
@@ -116,8 +116,8 @@ namespace FrogSplash
         /// <summary>
         /// Keys and D-pad move one tile per fresh press, and the else-if chain lets only one of
         /// them act per frame, with Right checked first. Thumbsticks are handled separately and can
-        /// add a second step in the same frame. Each step changes the cursor pixels and nRow or
-        /// nCol together, because SelectNumber is built from nRow and nCol.
+        /// add a second step in the same frame. Each step changes the cursor pixels and nCol or
+        /// nRow together, because SelectNumber is built from nCol and nRow.
         /// </summary>
         public void MoveTile(KeyboardState mCurrentKeyState, GamePadState mPadState)
         {
@@ -131,7 +131,7 @@ namespace FrogSplash
                 if (CursorX < (nWidth * BoardWidth) - 5)
                 {
                     CursorX += nWidth;
-                    nRow++;
+                    nCol++;
                     if (MainMenu.Sound == true) { iMove.Volume = Play.SoundVolume; iMove.Play(); }
                 }
             }
@@ -143,7 +143,7 @@ namespace FrogSplash
                     if (CursorX > TileStartX)
                     {
                         CursorX -= nWidth;
-                        nRow--;
+                        nCol--;
                         if (MainMenu.Sound == true) { iMove.Volume = Play.SoundVolume; iMove.Play(); }
                     }
                 }
@@ -156,7 +156,7 @@ namespace FrogSplash
                         if (CursorY <= (nHeight * BoardHeight) - nHeight)
                         {
                             CursorY += nHeight;
-                            nCol++;
+                            nRow++;
                             if (MainMenu.Sound == true) { iMove.Volume = Play.SoundVolume; iMove.Play(); }
                         }
                     }
@@ -167,7 +167,7 @@ namespace FrogSplash
                             if (CursorY > TileStartY)
                             {
                                 CursorY -= nHeight;
-                                nCol--;
+                                nRow--;
                                 if (MainMenu.Sound == true) { iMove.Volume = Play.SoundVolume; iMove.Play(); }
                             }
                         }
@@ -182,7 +182,7 @@ namespace FrogSplash
                     if (CursorX < (nWidth * BoardWidth) - 5)
                     {
                         CursorX += nWidth;
-                        nRow++;
+                        nCol++;
                         if (MainMenu.Sound == true) { iMove.Volume = Play.SoundVolume; iMove.Play(); }
                         rightcounter = 0;
                     }
@@ -197,7 +197,7 @@ namespace FrogSplash
                     if (CursorX > TileStartX)
                     {
                         CursorX -= nWidth;
-                        nRow--;
+                        nCol--;
                         if (MainMenu.Sound == true) { iMove.Volume = Play.SoundVolume; iMove.Play(); }
                         leftcounter = 0;
                     }
@@ -213,7 +213,7 @@ namespace FrogSplash
                     if (CursorY > TileStartY)
                     {
                         CursorY -= nHeight;
-                        nCol--;
+                        nRow--;
                         if (MainMenu.Sound == true) { iMove.Volume = Play.SoundVolume; iMove.Play(); }
                         upcounter = 0;
                     }
@@ -228,7 +228,7 @@ namespace FrogSplash
                     if (CursorY <= (nHeight * BoardHeight) - nHeight)
                     {
                         CursorY += nHeight;
-                        nCol++;
+                        nRow++;
                         if (MainMenu.Sound == true) { iMove.Volume = Play.SoundVolume; iMove.Play(); }
                     }
                     downcounter = 0;
@@ -406,10 +406,10 @@ namespace FrogSplash
             }
 
             // Draw Selected Tile
-            SelectNumber = ((nCol + 1) * BoardWidth) - (BoardWidth - (nRow + 1));
+            SelectNumber = ((nRow + 1) * BoardWidth) - (BoardWidth - (nCol + 1));
 
-            // SelectNumber, set just above, is 1-based and equals nCol * 6 + nRow + 1. nRow
-            // follows horizontal moves and nCol vertical ones. Example: nCol = 2 and nRow = 3 give
+            // SelectNumber, set just above, is 1-based and equals nRow * 6 + nCol + 1. nCol
+            // follows horizontal moves and nRow vertical ones. Example: nRow = 2 and nCol = 3 give
             // 3*6 - (6 - 4) = 16, so this checks flag 15 and uses texture 16.
             if (Game1.nTrophy[SelectNumber - 1] == 1)
             {

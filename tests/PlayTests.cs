@@ -14,8 +14,8 @@ namespace FrogSplash.Tests
         /// </summary>
         static void Place(Play play, int x, int y, int shape, int color)
         {
-            Set(play, "nRow", x);
-            Set(play, "nCol", y);
+            Set(play, "nCol", x);
+            Set(play, "nRow", y);
             Hand(play)[0] = shape;
             Hand(play)[1] = color;
             play.PlaceTile(Key(Keys.Enter), Pad());
@@ -44,14 +44,14 @@ namespace FrogSplash.Tests
                 play.MoveTile(Key(Keys.Right), Pad());
             for (int i = 0; i < 9; i++)
                 play.MoveTile(Key(Keys.Down), Pad());
-            Assert.Equal(7, Get<int>(play, "nRow"));
             Assert.Equal(7, Get<int>(play, "nCol"));
+            Assert.Equal(7, Get<int>(play, "nRow"));
             for (int i = 0; i < 9; i++)
                 play.MoveTile(Key(Keys.Left), Pad());
             for (int i = 0; i < 9; i++)
                 play.MoveTile(Key(Keys.Up), Pad());
-            Assert.Equal(0, Get<int>(play, "nRow"));
             Assert.Equal(0, Get<int>(play, "nCol"));
+            Assert.Equal(0, Get<int>(play, "nRow"));
         }
 
         [Fact]
@@ -154,8 +154,8 @@ namespace FrogSplash.Tests
                     Put(play, nx, ny, 0, 0);
                 closed++;
             }
-            Set(play, "nRow", x);
-            Set(play, "nCol", y);
+            Set(play, "nCol", x);
+            Set(play, "nRow", y);
 
             play.FigureScore();
 
@@ -300,7 +300,7 @@ namespace FrogSplash.Tests
 
             Tap(Keys.X, Keys.Right);
             Assert.Equal(.6f, Play.SoundVolume, 3);
-            Assert.Equal(0, Get<int>(play, "nRow"));
+            Assert.Equal(0, Get<int>(play, "nCol"));
             Tap(Keys.A);
             Assert.Equal(0, Get<int>(play, "VolumeMenuOn"));
 
