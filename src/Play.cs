@@ -115,8 +115,8 @@ namespace FrogSplash
         /// button is highlighted on the quit popup.
         /// </summary>
         int QuitX, QuitY, QuitYes, QuitNo, QuitMenuOn, BeginMusic, VolumeMenuOn;
-        float MusicVolume, Slider1,Slider2;
-        int SongChoice, SongChoice2;
+        float MusicVolume, MusicSlider,SoundSlider;
+        int SongChoice, PreviousSongChoice;
         public static bool GameOver = false;        //allows game to reset
         public static int TrophyPop = 0;            //displays trophy popup
         int VolumeChange, MusicVolumeChange;
@@ -759,7 +759,7 @@ namespace FrogSplash
             nMusic.X = 770;
             nMusic.Y = 235;
             
-            Slider1 = (m_objVolumeBar.Width * MusicVolume) - m_objBug.Width / 2;
+            MusicSlider = (m_objVolumeBar.Width * MusicVolume) - m_objBug.Width / 2;
 
             spriteBatch.DrawString(m_objAccentFont, "Music:", new Vector2(nMusic.X, nMusic.Y-10), Color.Black);
             // SongChoice indexes m_MusicList, so it has to stay in 0..5.
@@ -769,7 +769,7 @@ namespace FrogSplash
             spriteBatch.Draw(m_objButtonY, new Rectangle((int)nMusic.X, (int)nMusic.Y + 90, m_objButtonX.Width / 2, m_objButtonX.Height / 2), Color.White);
             spriteBatch.DrawString(m_objAccentFont, "Music Volume", new Vector2(nMusic.X + 50, nMusic.Y + 85), Color.Black);
             spriteBatch.Draw(m_objVolumeBar, new Rectangle((int)nMusic.X, (int)nMusic.Y + 60, m_objVolumeBar.Width, m_objVolumeBar.Height), Color.White);
-            spriteBatch.Draw(m_objBug,new Rectangle((int)nMusic.X+(int)Slider1,(int)nMusic.Y + 60 - m_objBug.Height/2, m_objBug.Width, m_objBug.Height), Color.White);         
+            spriteBatch.Draw(m_objBug,new Rectangle((int)nMusic.X+(int)MusicSlider,(int)nMusic.Y + 60 - m_objBug.Height/2, m_objBug.Width, m_objBug.Height), Color.White);         
         }
 
 
@@ -789,13 +789,13 @@ namespace FrogSplash
             nSound.X = 770;
             nSound.Y = 325;
 
-            Slider2 = (m_objVolumeBar.Width * SoundVolume )- m_objBug.Width / 2; 
+            SoundSlider = (m_objVolumeBar.Width * SoundVolume )- m_objBug.Width / 2; 
 
             spriteBatch.Draw(m_objButtonX, new Rectangle((int)nSound.X, (int)nSound.Y + 90, m_objButtonY.Width / 2, m_objButtonX.Height / 2), Color.White);
             spriteBatch.DrawString(m_objAccentFont, "Effects Volume", new Vector2(nSound.X + 50, nSound.Y + 95), Color.Black);
             spriteBatch.Draw(m_objVolumeBar, new Rectangle((int)nSound.X, (int)nSound.Y + 60, m_objVolumeBar.Width, m_objVolumeBar.Height), Color.White);
 
-            spriteBatch.Draw(m_objBug, new Rectangle((int)nSound.X + (int)Slider2, (int)nSound.Y + 60 - m_objBug.Height / 2, m_objBug.Width, m_objBug.Height), Color.White);
+            spriteBatch.Draw(m_objBug, new Rectangle((int)nSound.X + (int)SoundSlider, (int)nSound.Y + 60 - m_objBug.Height / 2, m_objBug.Width, m_objBug.Height), Color.White);
         }
 
 
@@ -832,9 +832,9 @@ namespace FrogSplash
 
             // A new track starts only when the choice changed since the last Update, or when
             // BeginMusic was cleared by a new game or a quit. Otherwise the current song keeps
-            // playing. Update sets SongChoice2 at its end, which is what makes this comparison a
+            // playing. Update sets PreviousSongChoice at its end, which makes this comparison a
             // one-frame change test.
-            if (SongChoice != SongChoice2 || BeginMusic == 0)
+            if (SongChoice != PreviousSongChoice || BeginMusic == 0)
             {
                 MediaPlayer.Play(m_objMusicTracks[SongChoice]);
                 BeginMusic = 1;
@@ -3422,7 +3422,7 @@ namespace FrogSplash
             ReadFile.ReadSaveGame();
 
             //song sequence stuff used to make transition for song effective on Page change
-            SongChoice2 = SongChoice;
+            PreviousSongChoice = SongChoice;
 
             //Returns -1 if the game is over and B was pressed, else 0
             return nReturn;
